@@ -1,0 +1,6 @@
+namespace TaldeVan.DataModel.Core
+{
+    public partial class Klimadaten
+    {
+    }
+}
