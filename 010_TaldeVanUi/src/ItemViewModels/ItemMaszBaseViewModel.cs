@@ -5,7 +5,6 @@ using Telvibex.MVVM;
 using System.Windows;
 using System.Windows.Media;
 using Telvibex.PrismServices;
-using Telvibex.Common.Wpf.Applications.Resources;
 using Telvibex.Common.App.Settings;
 using TaldeVan.Shared.Ui.Provider;
 using TaldeVan.Definitions;
@@ -268,9 +267,7 @@ namespace TaldeVan.Ui.ItemViewModels
 
 				if (itemIndex < moeglTolAbmaßeFilteredByToleranzgruppe.Count)
 				{
-					// "0.###" already drops trailing zeros, so TrimEnd only matters for whole
-					// numbers ending in zero: 10 becomes "1" and 0 becomes an empty string.
-					return moeglTolAbmaßeFilteredByToleranzgruppe[itemIndex].Wert.ToString("0.###").TrimEnd('0');
+					return moeglTolAbmaßeFilteredByToleranzgruppe[itemIndex].Wert.ToString("0.###");
 				}
 
 				return null;

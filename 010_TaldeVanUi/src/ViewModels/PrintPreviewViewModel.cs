@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using TaldeVan.Definitions;
 using System.Globalization;
 using TaldeVan.Ui.ItemViewModels.ListItems;
-using TaldeVan.Ui.ViewModels.GrenzabmaßeBerechnung;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Controls;

@@ -1,6 +1,5 @@
 using TaldeVan.Definitions;
 using TaldeVan.DataModel.Core;
-using Telvibex.Common.Wpf.Applications.Resources;
 using TaldeVan.Ui.ItemViewModels;
 using System.Windows.Media;
 using TaldeVan.Language.Properties;

@@ -1,4 +1,3 @@
-using TaldeVan.Communication.DataModel.Masz;
 using TaldeVan.Language.Properties;
 
 namespace TaldeVan.Ui.ItemViewModels.ListItems

@@ -569,7 +569,7 @@ namespace TaldeVan.Ui.ViewModels.Extras
                 }
                 else
                 {
-                    fertigungsVerfahren = Enum.GetValues(typeof(ZuordnungsMethode.EFertigungsVerfahren)).Cast<ZuordnungsMethode.EFertigungsVerfahren>().ToList();
+                    fertigungsVerfahren = Enum.GetValues(typeof(ZuordnungsMethode.EFertigungsVerfahren)).Cast<ZuordnungsMethode.EFertigungsVerfahren>().Distinct().ToList();
                 }
 
                 foreach (ZuordnungsMethode.EFertigungsVerfahren verfahren in fertigungsVerfahren)
@@ -652,7 +652,7 @@ namespace TaldeVan.Ui.ViewModels.Extras
                 }
                 else
                 {
-                    fertigungsVerfahren = Enum.GetValues(typeof(ZuordnungsMethode.EFertigungsVerfahren)).Cast<ZuordnungsMethode.EFertigungsVerfahren>().ToList();
+                    fertigungsVerfahren = Enum.GetValues(typeof(ZuordnungsMethode.EFertigungsVerfahren)).Cast<ZuordnungsMethode.EFertigungsVerfahren>().Distinct().ToList();
                 }
 
                 foreach (ZuordnungsMethode.EFertigungsVerfahren verfahren in fertigungsVerfahren)

@@ -12,7 +12,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Telvibex.Common;
 using Telvibex.Common.App.Settings;
-using Telvibex.Common.Extensions;
 using Telvibex.DataContainer;
 using Telvibex.LoggingService;
 using Telvibex.MVVM;
@@ -741,11 +740,11 @@ namespace TaldeVan.Ui.ViewModels.Tabs
         private void UpdateMaßItemsResults()
         {
             NennMaßItems.ToList()
-                .ForEach(m => { m.UpdateMöglicheWerte(m.NennMaß, out var _); });
+                .ForEach(m => { m.UpdateMöglicheWerte<ItemNennmaßViewModel>(m.NennMaß, out var _); });
             DirektPosTolerierungsItems.ToList()
-                .ForEach(m => { m.UpdateMöglicheWerte(m.AbstandsNennmasz, out var _); });
+                .ForEach(m => { m.UpdateMöglicheWerte<ItemDirektePosTolerierungViewModel>(m.AbstandsNennmasz, out var _); });
             ProfilFormabweichungMaszItems.ToList()
-                .ForEach(m => { m.UpdateMöglicheWerte(m.AbstandsNennmaß, out var _); });
+                .ForEach(m => { m.UpdateMöglicheWerte<ItemProfilFormAbwViewModel>(m.AbstandsNennmaß, out var _); });
         }
 
         /// <summary>

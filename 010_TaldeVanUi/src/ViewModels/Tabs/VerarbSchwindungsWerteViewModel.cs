@@ -1,8 +1,6 @@
 using Telvibex.MVVM;
 using TaldeVan.DataModel.Core;
 using TaldeVan.DataService.Net48;
-using TaldeVan.Domain.LocalTolerances;
-using TaldeVan.Shared.Ui.GuiManagerDinIso;
 using TaldeVan.Ui.ItemViewModels;
 using TaldeVan.Language;
 using Telvibex.PrismEvents;

@@ -1,7 +1,7 @@
 using TaldeVan.Domain;
-using TaldeVan.Domain.ZuordnungsMethode;
+using static TaldeVan.Domain.ZuordnungsMethode;
 using System.Windows;
-using TaldeVan.Domain.FormmasseGruppe;
+using static TaldeVan.Domain.FormmasseGruppe;
 
 namespace TaldeVan.Ui.ViewModels.Zuordnungshilfe
 {

@@ -1,6 +1,6 @@
 using TaldeVan.Domain;
-using TaldeVan.Domain.ZuordnungsMethode;
-using TaldeVan.Domain.FormmasseGruppe;
+using static TaldeVan.Domain.ZuordnungsMethode;
+using static TaldeVan.Domain.FormmasseGruppe;
 
 namespace TaldeVan.Ui.ViewModels.Zuordnungshilfe
 {

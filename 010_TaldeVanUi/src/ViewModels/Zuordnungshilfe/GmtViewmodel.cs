@@ -1,5 +1,5 @@
 using TaldeVan.Domain;
-using TaldeVan.Domain.ZuordnungsMethode;
+using static TaldeVan.Domain.ZuordnungsMethode;
 
 namespace TaldeVan.Ui.ViewModels.Zuordnungshilfe
 {

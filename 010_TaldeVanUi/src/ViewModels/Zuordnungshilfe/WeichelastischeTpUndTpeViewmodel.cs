@@ -1,5 +1,5 @@
 using TaldeVan.Domain;
-using TaldeVan.Domain.FormmasseGruppe;
+using static TaldeVan.Domain.FormmasseGruppe;
 using System.Linq.Expressions;
 namespace TaldeVan.Ui.ViewModels.Zuordnungshilfe
 {

@@ -1,0 +1,53 @@
+using TaldeVan.Domain;
+using TaldeVan.Shared.Ui.Provider;
+using Telvibex.PrismServices;
+using Xunit;
+using static TaldeVan.Domain.MethodeZuordnungsHilfen;
+using static TaldeVan.Domain.ZuordnungsMethode;
+
+namespace TaldeVan.Tests.Ui
+{
+    public class DemoVersionProviderTests
+    {
+        [Fact]
+        public void DemoLimitsHoldUntilTheLicenceDeclaresTheFullVersion()
+        {
+            PrismServiceManager.Instance.RegisterInstance(new DinIso20457DemoVersionProvider());
+            var provider = PrismServiceManager.Instance.Resolve<DinIso20457DemoVersionProvider>();
+
+            // Demo: nominal sizes 5 ... 55 only, as ItemNennmaßViewModel asks.
+            Assert.False(provider.FullVersion);
+            Assert.True(provider.CheckMaß(55, 5, 55, out var masz));
+            Assert.Equal(55, masz);
+            Assert.False(provider.CheckMaß(56, 5, 55, out masz));
+            Assert.Null(masz);
+            Assert.True(provider.CheckMaß(null, 5, 55, out _));
+
+            var methode = new MethodePunktbewertung
+            {
+                TypeOfFertigungsverfahren = EFertigungsVerfahren.Formpressen,
+                TypeOfFormstoffSteifigkeit = MethodePunktbewertung.EFormstoffSteifigkeit.EModulGroesser1200
+            };
+            provider.SetDemoVersionForPunktbewertung(ref methode);
+            Assert.Null(methode.TypeOfFertigungsverfahren);
+            Assert.NotNull(methode.TypeOfFormstoffSteifigkeit);
+
+            var lcp = FormmasseGruppe.CreateInstance(EFormmasseGruppe.Lcp);
+            var gmt = FormmasseGruppe.CreateInstance(EFormmasseGruppe.Gmt);
+            provider.SetDemoVersionForFormmasseGruppe(ref lcp);
+            provider.SetDemoVersionForFormmasseGruppe(ref gmt);
+            Assert.NotNull(lcp);
+            Assert.Null(gmt);
+
+            provider.SetAsFullVersion(true);
+            Assert.True(provider.CheckMaß(1000, 5, 55, out masz));
+            Assert.Equal(1000, masz);
+            methode.TypeOfFertigungsverfahren = EFertigungsVerfahren.Formpressen;
+            provider.SetDemoVersionForPunktbewertung(ref methode);
+            Assert.Equal(EFertigungsVerfahren.Formpressen, methode.TypeOfFertigungsverfahren);
+            gmt = FormmasseGruppe.CreateInstance(EFormmasseGruppe.Gmt);
+            provider.SetDemoVersionForFormmasseGruppe(ref gmt);
+            Assert.NotNull(gmt);
+        }
+    }
+}
