@@ -150,7 +150,7 @@ namespace TaldeVan
                     {
                         // The chosen language is saved at once so the help file path and later
                         // reads of "Language" see it.
-                        UserSettingsProvider.SetValue("Language", language);
+                        UserSettingsProvider.SetValue<string>("Language", language);
                         UserSettingsProvider.Save();
                     });
 
@@ -319,12 +319,12 @@ namespace TaldeVan
                     interactorUi,
                     language =>
                     {
-                        UserSettingsProvider.SetValue("Language", language);
+                        UserSettingsProvider.SetValue<string>("Language", language);
                         UserSettingsProvider.Save();
                     },
                     appUserSettings =>
                     {
-                        UserSettingsProvider.SetValue("AppUserSettings", appUserSettings);
+                        UserSettingsProvider.SetValue<string>("AppUserSettings", appUserSettings);
                         UserSettingsProvider.Save();
                     });
 
@@ -409,7 +409,7 @@ namespace TaldeVan
                 settingsLanguage,
                 language =>
                 {
-                    UserSettingsProvider.SetValue("Language", language);
+                    UserSettingsProvider.SetValue<string>("Language", language);
                     UserSettingsProvider.Save();
                 });
 

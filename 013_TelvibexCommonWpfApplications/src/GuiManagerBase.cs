@@ -24,12 +24,13 @@ namespace Telvibex.Common.Wpf.Applications
         {
             EventAggregator = PrismServiceManager.Instance.Resolve<IEventAggregator>();
             _loggingService = PrismServiceManager.Instance.Resolve<ILoggingService>();
+            EventAggregator.GetEvent<LanguageChangedEvent>().Subscribe(language => CurrentLanguage = language.Substring(0, 2).ToLower());
         }
 
         public IEventAggregator EventAggregator { get; }
 
         /// <summary>
-        /// Two-letter code of the language, e.g. "de".
+        /// Two-letter code of the language, e.g. "de"; follows LanguageChangedEvent.
         /// </summary>
         public string CurrentLanguage { get; set; }
 

@@ -1,12 +1,14 @@
 using System;
 using System.Collections.Generic;
+using Prism.Ioc;
 
 namespace Telvibex.PrismServices
 {
     /// <summary>
-    /// The program's service registry: one instance per registered type, resolved by that type.
+    /// The program's service registry: one instance per registered type, resolved by that type. It is
+    /// the registry a bootstrapper hands to RegisterTypes.
     /// </summary>
-    public class PrismServiceManager
+    public class PrismServiceManager : IContainerRegistry
     {
         static readonly PrismServiceManager _instance = new PrismServiceManager();
         readonly Dictionary<Type, object> _services = new Dictionary<Type, object>();

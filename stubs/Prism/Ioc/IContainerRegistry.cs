@@ -2,8 +2,8 @@
 namespace Prism.Ioc
 {
     /// <summary>
-    /// The registry handed to a bootstrapper's RegisterTypes; the program registers its services with
-    /// PrismServiceManager instead, so nothing is called on it.
+    /// The registry handed to a bootstrapper's RegisterTypes (PrismServiceManager); the program registers
+    /// its services with PrismServiceManager directly, so nothing is called on it.
     /// </summary>
     public interface IContainerRegistry
     {
