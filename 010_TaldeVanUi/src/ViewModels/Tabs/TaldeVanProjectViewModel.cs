@@ -1459,6 +1459,7 @@ namespace TaldeVan.Ui.ViewModels.Tabs
                 OnPropertyChanged(nameof(SelectedFertigungsVerfahrenIstRotationsformen));
                 OnPropertyChanged(nameof(ProfilformTolerierungIstPrinzipiellMöglich));
                 OnPropertyChanged(nameof(ReadOnlyToleranzreihe));
+                OnPropertyChanged(nameof(ContentDependsOnFormmasseGruppe));
             }
             catch (Exception e)
             {
