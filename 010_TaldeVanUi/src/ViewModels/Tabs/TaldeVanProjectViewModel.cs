@@ -797,6 +797,7 @@ namespace TaldeVan.Ui.ViewModels.Tabs
             _profilFormabweichungMaszItems.CollectionChanged -= ProfilFormabweichungMaßItems_CollectionChanged;
             _profilFormabweichungMaszItems.CollectionChanged += ProfilFormabweichungMaßItems_CollectionChanged;
 
+            _toleranzReiheItemViewmodels.Clear();
             _toleranzReiheItemViewmodels.Add(new ItemTolReiheViewModel
             {
                 ToleranzReihe = new ToleranzReihe { Typ = ETypeOfToleranzreihe.Normalfertigung }
