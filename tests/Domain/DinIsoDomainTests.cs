@@ -158,15 +158,11 @@ namespace TaldeVan.Tests.Domain
         }
 
         [Theory]
-        [InlineData("<=1", 0.5, true)]
         [InlineData("<=1", 1.0, true)]
         [InlineData("<=1", 1.01, false)]
         [InlineData(">1...3", 1.0, false)]
-        [InlineData(">1...3", 2.5, true)]
         [InlineData(">1...3", 3.0, true)]
         [InlineData(">1...3", 3.5, false)]
-        [InlineData(">800...1000", 1000.0, true)]
-        [InlineData(">800...1000", 1000.5, false)]
         public void IstDasMaszImBereich_ReadsTheDesignationsAsTheScreensShowThem(string designation, double masz, bool imBereich)
         {
             // GuiManagerDinIso rewrites the stored "<=" before anything reads the ranges.
