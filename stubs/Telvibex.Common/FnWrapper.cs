@@ -34,7 +34,8 @@ namespace Telvibex.Common
         }
 
         /// <summary>
-        /// The AES key (256 bit) of the settings file, kept in %ProgramData%\Telvibex\&lt;program&gt;.
+        /// The key of the settings file, kept in %ProgramData%\Telvibex\&lt;program&gt;: 24 bytes, since
+        /// StringEncryptor uses it both for AES (192 bit) and for TripleDES, which takes 16 or 24.
         /// </summary>
         public static byte[] GetJoijuWfdupw()
         {
@@ -43,7 +44,7 @@ namespace Telvibex.Common
             string keyFile = Path.Combine(folder, "AppSettings.key");
             if (!File.Exists(keyFile))
             {
-                var key = new byte[32];
+                var key = new byte[24];
                 using (var random = RandomNumberGenerator.Create())
                 {
                     random.GetBytes(key);

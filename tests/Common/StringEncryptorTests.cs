@@ -1,4 +1,5 @@
 using System;
+using Telvibex.Common;
 using Telvibex.Common.Cryptography;
 using Xunit;
 
@@ -10,7 +11,8 @@ namespace TaldeVan.Tests.Common
 
         public StringEncryptorTests()
         {
-            StringEncryptor.Instance.Init(UserSettingsProviderTests.CreateKey());
+            // The key the program makes for itself.
+            StringEncryptor.Instance.Init(FnWrapper.GetJoijuWfdupw());
         }
 
         [Fact]

@@ -143,6 +143,8 @@ namespace TaldeVan.Ui.Views
             string filePath = e?.OriginalSource as string;
 
             DmProject dmProject = TaldeVanProjectViewModel.Instance.LoadTheProject(filePath, out string dataVersion);
+            if (dmProject == null)
+                return;
             GuiManagerDinIso.Instance.ProjectFilePath = filePath;
             ProjectManagementViewTol.UpdateData(dmProject.Name, dmProject.Bearbeiter, dmProject.Beschreibung, filePath, dmProject.LetzteBearbeitung, dataVersion);
 

@@ -76,6 +76,19 @@ namespace TaldeVan.Ui.ItemViewModels.ListItems
             }
         }
 
+		public override ItemTolReiheViewModel GewaehlteToleranzreihe
+		{
+			get { return _gewaehlteToleranzreiheViewmodel; }
+			set
+			{
+				if (SetField(ref _gewaehlteToleranzreiheViewmodel, value))
+				{
+					UpdateMöglicheWerte<ItemNennmaßViewModel>(_nennMaß, out _möglichesFertigungsAbmaß);
+					UpdatePropertiesOfItemPropertyChanged();
+				}
+			}
+		}
+
         public string GewaehlteToleranzreihenBezeichnung
         {
             get { return GewaehlteToleranzreihe.Bezeichnung; }

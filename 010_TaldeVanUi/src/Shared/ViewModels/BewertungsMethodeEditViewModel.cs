@@ -153,12 +153,13 @@ namespace TaldeVan.Shared.Ui.ViewModels
         }
 
         /// <summary>
-        /// Shows the group and rates it; without a group there is no tolerance group.
+        /// Shows the group and has the owner rate it; a group the demo refused reaches the owner
+        /// as null, so the owner holds no group and no tolerance group either.
         /// </summary>
         public void MapToViewModel_FormmasseGruppe(FormmasseGruppe formmasseGruppe)
         {
             _formmasseGruppe = formmasseGruppe;
-            ToleranzGruppe = formmasseGruppe == null ? null : OnGetToleranzGruppe_ZuordnungsHilfe?.Invoke(formmasseGruppe);
+            ToleranzGruppe = OnGetToleranzGruppe_ZuordnungsHilfe?.Invoke(formmasseGruppe);
             OnPropertyChanged(nameof(FormmasseGruppe));
         }
 

@@ -712,6 +712,7 @@ namespace TaldeVan.Ui.ViewModels.Tabs
                     : (ZuordnungsMethode)new MethodeZuordnungsHilfen();
 
                 ToleranzGruppeAllgemeinToleranzen = null;
+                PunkteBewertungText = null;
 
                 InitBewertungsMethodeContentControl(value);
                 OnPropertyChanged(nameof(SelectedBewertungsMethode));
@@ -781,8 +782,8 @@ namespace TaldeVan.Ui.ViewModels.Tabs
         }
 
         /// <summary>
-        /// Must run exactly once. Repeated calls add the four series again and make the Single
-        /// lookups throw. The -=/+= pairs keep a collection handler from being attached twice.
+        /// Runs on every licence check. The series list is cleared before the four series are
+        /// added, and the -=/+= pairs keep a collection handler from being attached twice.
         /// </summary>
         public void Init(string softwareName)
         {
@@ -826,11 +827,16 @@ namespace TaldeVan.Ui.ViewModels.Tabs
 
         /// <summary>
         /// Resets the current project, then maps the loaded data into the single shared DmProject
-        /// instead of replacing it, so bindings to DomainProject stay valid. A null result from
-        /// LoadDataFromDataContainer makes the later p.ZuordnungsMethode access throw.
+        /// instead of replacing it, so bindings to DomainProject stay valid. A file that gives no
+        /// project returns null and leaves the open project as it is.
         /// </summary>
         public DmProject LoadTheProject(string filePath, out string dataVersion)
         {
+            var json = System.IO.File.ReadAllText(filePath);
+            var p = LoadDataFromDataContainer(json, out dataVersion);
+            if (p == null)
+                return null;
+
             ResetDataForNewProject();
             NotifyPropertyChanged(m => DomainProject);
             // Detaches the old edit view model before a new one is created, so the old view stops
@@ -838,9 +844,6 @@ namespace TaldeVan.Ui.ViewModels.Tabs
             _bewertungsmethodeContent.DataContext = null;
 
             ProjectFilePath = filePath;
-
-            var json = System.IO.File.ReadAllText(filePath);
-            var p = LoadDataFromDataContainer(json, out dataVersion);
 
             var mapper = new DataMapper();
 
@@ -1219,6 +1222,14 @@ namespace TaldeVan.Ui.ViewModels.Tabs
                 DataMapper.MapFromPayloadData(methodeEditViewModel.ParamsPunktbewertung,
                     _domainProject.ZuordnungsMethode);
                 NotifyPropertyChangesOfDependendProperties();
+
+                // The process chosen in the method view goes through the command, which refreshes
+                // the series list and holds rotational moulding to the normal series.
+                if (e.PropertyName == nameof(BewertungsMethodeEditViewModel.FertigungsVerfahren)
+                    && methodeEditViewModel.FertigungsVerfahren != null)
+                {
+                    CmdSelectFertigungsVerfahrenPunktBewertung.Execute(methodeEditViewModel.FertigungsVerfahren.ToString());
+                }
             };
 
             methodeEditViewModel.OnGetToleranzGruppe_Punktbewertung +=

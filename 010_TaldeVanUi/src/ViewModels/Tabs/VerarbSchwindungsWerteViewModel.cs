@@ -219,8 +219,9 @@ namespace TaldeVan.Ui.ViewModels.Tabs
             // init demo version
             this.DemoVersion = !payload.FullVersion.GetValueOrDefault();
 
-            // Items are appended, not replaced, so each further LicenseCheckedEvent adds the same
-            // shrinkage entries to the list again.
+            // Each LicenseCheckedEvent rebuilds the list, so a further check does not add the same
+            // shrinkage entries again.
+            _verarbeitungsSchwindungItems.Clear();
             var formstoeffe = TaldeVanQuery.Instance.ReadFormstoffeMitVerarbeitungsSchwindungsWerten(false);
             var counter = 0;
             foreach (var item in formstoeffe)
@@ -243,6 +244,7 @@ namespace TaldeVan.Ui.ViewModels.Tabs
             var resultList = CreateListOfPossibleFertigungsverfahren(_verarbeitungsSchwindungItems?.Select(m => m.VerarbeitungsEigenschaftsWert)?.ToList());
 
             RefreshListPossibleFertigungsverfahren(resultList);
+            NotifyPropertyChanged(m => FoundItems);
         }
     }
 }

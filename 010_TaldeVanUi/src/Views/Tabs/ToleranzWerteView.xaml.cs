@@ -8,6 +8,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Documents;
 using System.Windows.Input;
+using Telvibex.Common.App.Settings;
 using Telvibex.MVVM;
 using TaldeVan.Ui.ViewModels.Tabs;
 using TaldeVan.Ui.PrismEvents;
@@ -23,6 +24,12 @@ namespace TaldeVan.Ui.Views.Tabs
         public ToleranzWerteView()
         {
             this.InitializeComponent();
+
+            // The stored norm is checked before the handlers are attached, so showing it stores
+            // and publishes nothing.
+            (UserSettingsProvider.GetValue("TaldeVan.Norm") == "DIN16742" ? RadioButtonDin16742 : RadioButtonIso20457).IsChecked = true;
+            RadioButtonIso20457.Checked += RadioButtonNorm_OnChecked;
+            RadioButtonDin16742.Checked += RadioButtonNorm_OnChecked;
             
             try
             {
@@ -230,6 +237,18 @@ namespace TaldeVan.Ui.Views.Tabs
             return text.Replace("...", " ... ");
         }
 
+
+        /// <summary>
+        /// Stores the chosen norm, reloads its tables and tells every subscriber.
+        /// </summary>
+        private void RadioButtonNorm_OnChecked(object sender, RoutedEventArgs e)
+        {
+            string norm = (string)((RadioButton)sender).Tag;
+            UserSettingsProvider.SetValue<string>("TaldeVan.Norm", norm);
+            UserSettingsProvider.Save();
+            GuiManagerDinIso.Instance.ReadToleranzwerte_UpdateCollection(norm);
+            GuiManagerDinIso.Instance.EventAggregator.GetEvent<NormChangedEvent>().Publish(norm);
+        }
 
         /// <summary>
         /// Columns are rebuilt before the row collections are re-announced, so the rows bind

@@ -35,7 +35,7 @@ namespace TaldeVan.Shared.Logic
 
         public static int? GetToleranzGruppe(FormmasseGruppe formmasseGruppe, out int? p1, out int? p2, out int? p3, out int? p4)
         {
-            return GetToleranzGruppe(formmasseGruppe.Punktbewertung(), out p1, out p2, out p3, out p4);
+            return GetToleranzGruppe(formmasseGruppe?.Punktbewertung() ?? new ParamsPunktbewertung(), out p1, out p2, out p3, out p4);
         }
 
         /// <summary>
