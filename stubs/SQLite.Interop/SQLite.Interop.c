@@ -2,9 +2,10 @@
  * Stand-in for the native SQLite.Interop library of System.Data.SQLite.Core 1.0.111, which has no
  * build for Arm and none that Mono loads on Linux x64. Built on Linux as libSQLite.Interop.so over
  * the system's libsqlite3 (linked with --no-as-needed, so that the plain sqlite3_* entry points
- * that System.Data.SQLite also calls in this library resolve through it). It holds the *_interop
- * entry points that System.Data.SQLite calls (their signatures are the P/Invoke declarations in
- * System.Data.SQLite.dll; every length handed back is a byte count) and the SQL functions that the
+ * that System.Data.SQLite also calls in this library resolve through it). It holds those *_interop
+ * entry points of System.Data.SQLite that the program's data access uses (their signatures are the
+ * P/Invoke declarations in System.Data.SQLite.dll; every length handed back is a byte count); the
+ * others, such as the schema-table calls, are absent. It also holds the SQL functions that the
  * Entity Framework 6 SQLite provider writes into its SQL: CHARINDEX, REVERSE, last_rows_affected.
  * Plain C, no code of one architecture.
  */
