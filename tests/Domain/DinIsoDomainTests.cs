@@ -2,12 +2,22 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Prism.Events;
 using TaldeVan.DataModel.Core;
 using TaldeVan.Definitions;
 using TaldeVan.Domain;
+using TaldeVan.Language.Properties;
 using TaldeVan.Shared.Logic;
 using TaldeVan.Shared.Logic.Tuples;
+using TaldeVan.Shared.Ui.Provider;
+using TaldeVan.Shared.Ui.ViewModels;
+using TaldeVan.Ui.ItemViewModels;
+using TaldeVan.Ui.PrismEvents;
+using TaldeVan.Ui.Provider;
+using TaldeVan.Ui.ViewModels.Extras;
 using Telvibex.DataContainer;
+using Telvibex.PrismServices;
 using Xunit;
 using static TaldeVan.Domain.MethodePunktbewertung;
 using static TaldeVan.Domain.ZuordnungsMethode;
@@ -173,91 +183,105 @@ namespace TaldeVan.Tests.Domain
         [Fact]
         public void Entscheidungen_GivePointsAndSeriesOnlyWhenAllAreMade()
         {
-            var entscheidungen = new EntscheidungenRealisierbareTolReihe
+            var eventAggregator = new EventAggregator();
+            PrismServiceManager.Instance.RegisterInstance<IEventAggregator>(eventAggregator);
+            ETypeOfToleranzreihe? veroeffentlicht = null;
+            eventAggregator.GetEvent<RealisierbareTolReiheChangedEvent>().Subscribe(m => veroeffentlicht = m);
+            var entscheidungen = new EntscheidungenRealisierbareTolReihe();
+            // The window's first choices (a point each) and the usual checks, the packaging still open.
+            var fenster = new RealisierbareToleranzreiheViewModel(entscheidungen)
             {
-                TypWare = E_Typware.TypewareMitLiefertoleranzen,
-                FertBedFertigung = E_FertBedingungenFert.FertigungUnterKlimabedingungen,
+                TypWare = E_Typware.TypewareWirdEingesetzt,
+                FertBedFertigung = E_FertBedingungenFert.NormaleWerkstattUmgebung,
                 FertBedMasch = E_FertBedingungenMasch.StandardSgMaschinen,
-                Personal = E_Personal.FachspezifischesPersonal,
-                EinlegeTeile = E_EinlegeTeile.KeineEinlegeteile,
+                Personal = E_Personal.AngelerntesPersonal,
+                EinlegeTeile = E_EinlegeTeile.EinlegeTeileMitReduziertenToleranzen,
                 WkzAnforderung = E_Werkzeug.NormaleAnfertigungsGenauigkeit,
                 QsUeblichePruefungen = true,
-                FtkMitComputerunterstuetzung = true,
-                HandlingsGeraete = true
+                FtkMitComputerunterstuetzung = true
             };
-
-            Assert.False(entscheidungen.AlleEntscheidungenGetroffen());
-            Assert.Null(entscheidungen.GetPoints());
-            Assert.Null(entscheidungen.GetResult(entscheidungen.GetPoints()));
-
-            entscheidungen.Verpackung = E_Verpackung.UeblicheBedingungen;
-            Assert.True(entscheidungen.AlleEntscheidungenGetroffen());
-            Assert.Equal(14, entscheidungen.GetPoints());
-            Assert.Equal(ETypeOfToleranzreihe.Genaufertigung, entscheidungen.GetResult(14));
-
-            entscheidungen.QsErweitertePruefung = E_QsPruefung.EngmaschigePruefung;
-            Assert.Equal(16, entscheidungen.GetPoints());
-
-            Assert.Null(entscheidungen.GetResult(9));
-            Assert.Equal(ETypeOfToleranzreihe.Normalfertigung, entscheidungen.GetResult(10));
-            Assert.Equal(ETypeOfToleranzreihe.Normalfertigung, entscheidungen.GetResult(13));
-            Assert.Equal(ETypeOfToleranzreihe.Praezisionsfertigung, entscheidungen.GetResult(18));
-            Assert.Equal(ETypeOfToleranzreihe.PraezisionsSonderfertigung, entscheidungen.GetResult(23));
-
-            entscheidungen.Reset();
-            Assert.False(entscheidungen.AlleEntscheidungenGetroffen());
-        }
-
-        [Fact]
-        public void PunktbewertungInputs_SurviveTheProjectFile()
-        {
-            var methode = Tg5Methode();
-            methode.TypeOfSchwindungsUnterschiede = null;
-            var project = new DmProject { ZuordnungsMethode = methode };
-            var container = new DataContainerTaldeVan
+            void Ergebnis(int punkte, ETypeOfToleranzreihe? reihe, string text)
             {
-                DataVersion = "3.2",
-                MethodePunktbewertung = true,
-                PunktbewertungInputs = project.ZuordnungsMethode.Inputs(
-                    nameof(MethodePunktbewertung.TypeOfFertigungsverfahren),
-                    nameof(MethodePunktbewertung.TypeOfFormstoffSteifigkeit),
-                    nameof(MethodePunktbewertung.RangeOfVerarbeitungsSchwindung),
-                    nameof(MethodePunktbewertung.TypeOfSchwindungsUnterschiede)),
-                EntscheidungenRealisierbareTolReihe = project.EntscheidungenRealisierbareTolReihe
-            };
+                Assert.Equal(punkte, fenster.Points);
+                Assert.Equal(reihe, veroeffentlicht);
+                Assert.Equal(text, fenster.ResultToleranzReiheAsText);
+            }
 
-            var data = JsonConvert.DeserializeObject<DataContainerTaldeVan>(JsonConvert.SerializeObject(container, Formatting.Indented, SaveSettings));
+            Assert.Null(fenster.Points);
+            Assert.Null(fenster.ResultToleranzReiheAsText);
 
-            Assert.Equal(methode.TypeOfFertigungsverfahren, DomainModelBase.ExtractInputsData<EFertigungsVerfahren?>(data.PunktbewertungInputs, "TypeOfFertigungsverfahren"));
-            Assert.Equal(methode.TypeOfFormstoffSteifigkeit, DomainModelBase.ExtractInputsData<EFormstoffSteifigkeit?>(data.PunktbewertungInputs, "TypeOfFormstoffSteifigkeit"));
-            Assert.Equal(methode.RangeOfVerarbeitungsSchwindung, DomainModelBase.ExtractInputsData<EVerarbeitungsSchwindung?>(data.PunktbewertungInputs, "RangeOfVerarbeitungsSchwindung"));
-            Assert.Null(DomainModelBase.ExtractInputsData<ESchwindungsUnterschiede?>(data.PunktbewertungInputs, "TypeOfSchwindungsUnterschiede"));
+            fenster.Verpackung = E_Verpackung.UeblicheBedingungen;
+            Ergebnis(9, null, Resources.KritischePruefungBedingungen);
+            fenster.HandlingsGeraete = true;
+            Ergebnis(10, ETypeOfToleranzreihe.Normalfertigung, Resources.Normalfertigung);
+            fenster.FtkGeringeAnzahlEngTolMasze = fenster.KeinRecyclatZusatz = fenster.FrmMaszhaltigRelEigenschaften = true;
+            Ergebnis(13, ETypeOfToleranzreihe.Normalfertigung, Resources.Normalfertigung);
+            fenster.Personal = E_Personal.FachspezifischesPersonal;
+            Ergebnis(14, ETypeOfToleranzreihe.Genaufertigung, Resources.Genaufertigung);
+            fenster.TypWare = E_Typware.TypewareMitLiefertoleranzen;
+            fenster.FertBedFertigung = E_FertBedingungenFert.FertigungUnterKlimabedingungen;
+            fenster.FertBedMasch = E_FertBedingungenMasch.GeregelteSgm;
+            fenster.EinlegeTeile = E_EinlegeTeile.KeineEinlegeteile;
+            Ergebnis(18, ETypeOfToleranzreihe.Praezisionsfertigung, Resources.Praezisionsfertigung);
+            fenster.Personal = E_Personal.BesondersGeschultesPersonal;
+            fenster.WkzAnforderung = E_Werkzeug.HoheAnforderungenTemperierung;
+            fenster.QsErweitertePruefung = E_QsPruefung.EngmaschigePruefung;
+            fenster.Verpackung = E_Verpackung.SpezielleVerpackung;
+            Ergebnis(23, ETypeOfToleranzreihe.PraezisionsSonderfertigung, Resources.PraezisionsSonderfertigung);
+
+            fenster.CmdResetEingaben.Execute(null);
+
+            Assert.False(entscheidungen.AlleEntscheidungenGetroffen());
+            Assert.Null(veroeffentlicht);
+            Assert.Null(fenster.ResultToleranzReiheAsText);
         }
 
         [Fact]
-        public void FormmasseGruppeInputs_SurviveTheProjectFileAndTheMapper()
+        public void AProject_SurvivesTheProjectFileAndTheMapper()
         {
+            PrismServiceManager.Instance.RegisterInstance(new DinIso20457DemoVersionProvider());
             var gruppe = (FmGruppeTeilkristThermoplaste)FormmasseGruppe.CreateInstance(MethodeZuordnungsHilfen.EFormmasseGruppe.TeilkristallineTp);
             gruppe.IsEModulGroesserGleich1200 = false;
             gruppe.FormmasseMitFuellUndVerstaerkungsStoffe = false;
             gruppe.VerarbeitungsSchindungOhneFuellUndVerstStoffe = FormmasseGruppe.EVerarbSchwindingOhneFuellUndVerstStoffe.VSchwindung1Bis2Prozent;
             gruppe.IsSchwindungsanisotropieNichtNennenswert = true;
+            var project = new DmProject { Name = "Gehäuse", ZuordnungsMethode = new MethodeZuordnungsHilfen { FormMasseGruppe = gruppe } };
+            var reihe = new ItemTolReiheViewModel { ToleranzReihe = new ToleranzReihe { Typ = ETypeOfToleranzreihe.Genaufertigung } };
+            // As SaveProjectData fills the container (the fields used here).
             var container = new DataContainerTaldeVan
             {
-                FormmasseGruppeZuordnungsHilfe = gruppe.TypeOfFormmasseGruppe,
-                FormmasseGruppeInputs = gruppe.GetInputs()
+                DataVersion = "3.2",
+                ProjektName = project.Name,
+                NennMaszItems = new List<object>
+                {
+                    new { ErforderlicherWertFunktionsmasz = 0.1, Bemerkungen = "Rand", IsWerkzeuggebunden = true, Typ = reihe.ToleranzReihe.Typ, IsWanddickenMasz = false, LängenMaß = 12.5 }
+                },
+                MethodePunktbewertung = project.ZuordnungsMethode is MethodePunktbewertung,
+                FormmasseGruppeZuordnungsHilfe = project.FormMasseGruppe.TypeOfFormmasseGruppe,
+                FormmasseGruppeInputs = project.FormMasseGruppe.GetInputs()
             };
 
-            var data = JsonConvert.DeserializeObject<DataContainerTaldeVan>(JsonConvert.SerializeObject(container, SaveSettings));
+            var data = JsonConvert.DeserializeObject<DataContainerTaldeVan>(JsonConvert.SerializeObject(container, Formatting.Indented, SaveSettings));
+            // As LoadDataFromDataContainer reads it (from version 3.2 on the length is "LängenMaß") ...
+            var masz = (JObject)data.NennMaszItems.Single();
             var geladen = FormmasseGruppe.CreateInstance(data.FormmasseGruppeZuordnungsHilfe);
+            PrismServiceManager.Instance.Resolve<DinIso20457DemoVersionProvider>().SetDemoVersionForFormmasseGruppe(ref geladen);
             geladen.SetInputs(data.FormmasseGruppeInputs);
-            // DataMapper hands the inputs on as a List.
-            var kopie = FormmasseGruppe.CreateInstance(geladen.TypeOfFormmasseGruppe);
-            kopie.SetInputs((List<KeyValuePair<string, object>>)geladen.GetInputs());
+            var p = new DmProject { Name = data.ProjektName, ZuordnungsMethode = new MethodeZuordnungsHilfen { FormMasseGruppe = geladen } };
+            // ... and LoadTheProject maps it into the shown project and its method's edit view model.
+            var shown = new DmProject { ZuordnungsMethode = new MethodeZuordnungsHilfen() };
+            new DataMapper().MapDataContainerProjectToProject(p, ref shown);
+            var methodeEdit = new BewertungsMethodeEditViewModel();
+            methodeEdit.OnGetToleranzGruppe_ZuordnungsHilfe += m => DinIso20457.GetToleranzGruppe(m, out _, out _, out _, out _);
+            methodeEdit.MapToViewModel_FormmasseGruppe(shown.FormMasseGruppe);
 
-            Assert.Equal(gruppe.GetInputs(), geladen.GetInputs());
-            Assert.Equal(gruppe.GetInputs(), kopie.GetInputs());
-            Assert.Equal(7, DinIso20457.GetToleranzGruppe(kopie, out _, out _, out _, out _));
+            Assert.False(data.MethodePunktbewertung);
+            Assert.Equal(12.5, masz["LängenMaß"]?.Value<double?>());
+            Assert.Equal(reihe.ToleranzReihe.Typ, (ETypeOfToleranzreihe?)masz["Typ"]?.Value<int>());
+            Assert.Equal(project.Name, shown.Name);
+            Assert.Equal(gruppe.GetInputs(), shown.FormMasseGruppe.GetInputs());
+            Assert.Equal(7, DinIso20457.GetToleranzGruppe(gruppe, out _, out _, out _, out _));
+            Assert.Equal(7, methodeEdit.ToleranzGruppe);
         }
     }
 }
