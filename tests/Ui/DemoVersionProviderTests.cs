@@ -1,5 +1,7 @@
 using TaldeVan.Domain;
+using TaldeVan.Shared.Logic;
 using TaldeVan.Shared.Ui.Provider;
+using TaldeVan.Shared.Ui.ViewModels;
 using Telvibex.PrismServices;
 using Xunit;
 using static TaldeVan.Domain.MethodeZuordnungsHilfen;
@@ -32,12 +34,21 @@ namespace TaldeVan.Tests.Ui
             Assert.Null(methode.TypeOfFertigungsverfahren);
             Assert.NotNull(methode.TypeOfFormstoffSteifigkeit);
 
-            var lcp = FormmasseGruppe.CreateInstance(EFormmasseGruppe.Lcp);
-            var gmt = FormmasseGruppe.CreateInstance(EFormmasseGruppe.Gmt);
-            provider.SetDemoVersionForFormmasseGruppe(ref lcp);
-            provider.SetDemoVersionForFormmasseGruppe(ref gmt);
-            Assert.NotNull(lcp);
-            Assert.Null(gmt);
+            // The group chosen in the method view, with the owner's callback as TaldeVanProjectViewModel
+            // attaches it: a refused group leaves the project without a group and a TG.
+            var methodeEdit = new BewertungsMethodeEditViewModel();
+            FormmasseGruppe projektGruppe = null;
+            methodeEdit.OnGetToleranzGruppe_ZuordnungsHilfe += m =>
+            {
+                projektGruppe = m;
+                return DinIso20457.GetToleranzGruppe(m, out _, out _, out _, out _);
+            };
+            methodeEdit.FormmasseGruppe = EFormmasseGruppe.Lcp;
+            Assert.Equal(EFormmasseGruppe.Lcp, projektGruppe?.TypeOfFormmasseGruppe);
+            methodeEdit.FormmasseGruppe = EFormmasseGruppe.Gmt;
+            Assert.Null(methodeEdit.FormmasseGruppe);
+            Assert.Null(projektGruppe);
+            Assert.Null(methodeEdit.ToleranzGruppe);
 
             provider.SetAsFullVersion(true);
             Assert.True(provider.CheckMaß(1000, 5, 55, out masz));
@@ -45,9 +56,8 @@ namespace TaldeVan.Tests.Ui
             methode.TypeOfFertigungsverfahren = EFertigungsVerfahren.Formpressen;
             provider.SetDemoVersionForPunktbewertung(ref methode);
             Assert.Equal(EFertigungsVerfahren.Formpressen, methode.TypeOfFertigungsverfahren);
-            gmt = FormmasseGruppe.CreateInstance(EFormmasseGruppe.Gmt);
-            provider.SetDemoVersionForFormmasseGruppe(ref gmt);
-            Assert.NotNull(gmt);
+            methodeEdit.FormmasseGruppe = EFormmasseGruppe.Gmt;
+            Assert.Equal(EFormmasseGruppe.Gmt, projektGruppe?.TypeOfFormmasseGruppe);
         }
     }
 }
