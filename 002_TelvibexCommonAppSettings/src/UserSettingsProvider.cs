@@ -274,8 +274,8 @@ namespace Telvibex.Common.App.Settings
                 // String verschlüsseln
                 content = StringEncryptor.Instance.EncryptStringToString_Aes(content);
 
-                // The folder "Telvibex\<softwareName>" is not created here; if it is missing, the
-                // write throws and only a log entry is made.
+                // The folder "Telvibex\<softwareName>" does not exist before the first start.
+                Directory.CreateDirectory(Path.GetDirectoryName(filePath));
                 System.IO.File.WriteAllText(filePath, content);
             }
             catch (Exception ex)

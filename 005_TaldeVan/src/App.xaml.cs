@@ -376,8 +376,10 @@ namespace TaldeVan
                 // loaded data.
                 PublishLicenseChecked_AfterHandelsprodukteLoaded();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                loggingService?.ErrorFormat(typeof(Program),
+                    MethodBase.GetCurrentMethod()?.Name + ": " + ex.Message);
             }
             finally
             {

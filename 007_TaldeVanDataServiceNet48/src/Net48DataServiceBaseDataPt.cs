@@ -45,8 +45,7 @@ namespace TaldeVan.DataService.Net48
             try
             {
                 // SaveChanges runs once per material, so a failure part way leaves the earlier
-                // rows stored and the rest not added; the error is only logged and the caller is
-                // not told.
+                // rows stored and the rest not added; the error is logged and reaches the caller.
                 using (var db = new Net48DbContextPt())
                 {
                     foreach (var fs in formstoffe)
@@ -60,7 +59,7 @@ namespace TaldeVan.DataService.Net48
             {
                 // log error
                 _loggingService.ErrorFormat(GetType(), "{0}: {1}", MethodBase.GetCurrentMethod()?.Name, ex.Message);
-                return;
+                throw;
             }
         }
 
@@ -88,7 +87,7 @@ namespace TaldeVan.DataService.Net48
             {
                 // log error
                 _loggingService.ErrorFormat(GetType(), "{0}: {1}", MethodBase.GetCurrentMethod()?.Name, ex.Message);
-                return;
+                throw;
             }
         }
 
@@ -119,7 +118,7 @@ namespace TaldeVan.DataService.Net48
             {
                 // log error
                 _loggingService.ErrorFormat(GetType(), "{0}: {1}", MethodBase.GetCurrentMethod()?.Name, ex.Message);
-                return;
+                throw;
             }
         }
 
@@ -148,7 +147,7 @@ namespace TaldeVan.DataService.Net48
             {
                 // log error
                 _loggingService.ErrorFormat(GetType(), "{0}: {1}", MethodBase.GetCurrentMethod()?.Name, ex.Message);
-                return;
+                throw;
             }
         }
 
@@ -175,12 +174,13 @@ namespace TaldeVan.DataService.Net48
             {
                 // log error
                 _loggingService.ErrorFormat(GetType(), "{0}: {1}", MethodBase.GetCurrentMethod()?.Name, ex.Message);
-                return;
+                throw;
             }
         }
 
         /// <summary>
-        /// No try/catch here, so database errors reach the caller, unlike the insert methods.
+        /// No try/catch here, so database errors reach the caller without a log entry, unlike the
+        /// insert methods.
         /// </summary>
         public List<Klimadaten> ReadAlleKlimaDaten()
         {

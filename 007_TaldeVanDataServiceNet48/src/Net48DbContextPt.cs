@@ -55,9 +55,9 @@ namespace TaldeVan.DataService.Net48
             catch (Exception ex)
             {
                 LoggingService?.Error(typeof(Net48DbContextPt), "Error building connection: " + ex.Message);
-                // Returns null if the config entry is missing or the connection cannot be built,
-                // so the base constructor then receives a null connection.
-                return null;
+                // A missing config entry or a connection that cannot be built reaches the caller
+                // as it is, not as a null connection for the base constructor.
+                throw;
             }
         }
 

@@ -40,10 +40,10 @@ namespace TaldeVan.Shared.Domain
 
                 foreach (ZusatzStoffAnteile zusatzStoffAnteil in formStoff.ZusatzStoffAnteile)
                 {
-                    // ProzentBis makes a range such as "10/30"; without it the single value is
-                    // written culture-invariant, so 15.5 stays "15.5" in German too.
+                    // ProzentBis makes a range such as "10/30"; both forms are written
+                    // culture-invariant, so 15.5 stays "15.5" in German too.
                     var prozent = zusatzStoffAnteil.ProzentBis != null
-                        ? $"{zusatzStoffAnteil.ProzentVon}/{zusatzStoffAnteil.ProzentBis.Value}"
+                        ? FormattableString.Invariant($"{zusatzStoffAnteil.ProzentVon}/{zusatzStoffAnteil.ProzentBis.Value}")
                         : $"{zusatzStoffAnteil.ProzentVon.ToString(CultureInfo.InvariantCulture)}";
                     klammer = $"{klammer}{zusatzStoffAnteil.ZusatzStoffe.Kuerzel}{prozent}+";
                 }
@@ -68,6 +68,11 @@ namespace TaldeVan.Shared.Domain
             {
                 // Kurzbezeichnung incl. Zusatzstoffe
                 string zusatzStoffe = CreateStringZusatzStoffe(formStoff);
+                // Null: the additives could not be read, so no designation without them.
+                if (zusatzStoffe == null)
+                {
+                    return null;
+                }
                 string kuerzel = language == "de"
                     ? formStoff.Polymere.Kuerzel
                     : formStoff.Polymere.KuerzelEn;

@@ -186,7 +186,7 @@ namespace TaldeVan.Ui
         }
 
         /// <summary>
-        /// Returns 0 on success and -1 on failure. Exceptions are logged at info level and not
+        /// Returns 0 on success and -1 on failure. Exceptions are logged as errors and not
         /// rethrown. The cache is cleared first, so after a failure it may be empty or hold entries
         /// whose designations are not yet converted.
         /// </summary>
@@ -209,7 +209,7 @@ namespace TaldeVan.Ui
             }
             catch (Exception exception)
             {
-                _loggingService.InfoFormat(GetType(), $"{MethodBase.GetCurrentMethod()?.Name}: {exception.Message}");
+                _loggingService.ErrorFormat(GetType(), $"{MethodBase.GetCurrentMethod()?.Name}: {exception.Message}");
                 return -1;
             }
         }

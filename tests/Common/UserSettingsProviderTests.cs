@@ -94,13 +94,11 @@ namespace TaldeVan.Tests.Common
         }
 
         [Fact]
-        public void WithoutItsFolder_TheDefaultsAreUsed_AndTheFailedSaveIsLogged()
+        public void WithoutItsFolder_TheFirstStartMakesIt_AndSavesTheSettings()
         {
             Start(createFolder: false);
 
-            Assert.False(File.Exists(SettingsFile));
-            Assert.Equal(false, UserSettingsProvider.GetValue<bool>(UserSettingsProvider.KEY_HANDELSPRODUKTE_HINWEIS_WURDE_GEZEIGT));
-            Assert.Contains("ERROR Telvibex.Common.App.Settings.UserSettingsProvider: Save:", File.ReadAllText(_logFile));
+            Assert.Contains(UserSettingsProvider.KEY_TALDEVAN_NORM, StringEncryptor.Instance.DecryptStringFromString_Aes(File.ReadAllText(SettingsFile)));
         }
 
         [Theory]

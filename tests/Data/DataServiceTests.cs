@@ -165,7 +165,7 @@ namespace TaldeVan.Tests.Data
         }
 
         [Fact]
-        public void InsertKlimaDaten_WithAnInvalidRecord_StoresNoneAndLogsWithoutThrowing()
+        public void Inserts_ThatFail_AreLogged_AndReachTheCaller()
         {
             var klimaDaten = new List<Klimadaten>
             {
@@ -173,10 +173,18 @@ namespace TaldeVan.Tests.Data
                 new Klimadaten { TypeOfKlima = 5, BezeichnungEn = "No German designation" }
             };
 
-            _service.InsertKlimaDaten(klimaDaten);
-
+            Assert.ThrowsAny<Exception>(() => _service.InsertKlimaDaten(klimaDaten));
             Assert.Equal(3, _service.ReadAlleKlimaDaten().Count);
-            Assert.Contains("InsertKlimaDaten", Log);
+
+            Execute("DROP TABLE Toleranzen; DROP TABLE MaszBereiche; DROP TABLE ToleranzGruppen; DROP TABLE FormStoffe");
+            Assert.ThrowsAny<Exception>(() => _service.InsertMaszBereiche(new[] { new Maszbereiche { Designation = ">1000...1250" } }.GroupBy(m => 1L)));
+            Assert.ThrowsAny<Exception>(() => _service.InsertToleranzGruppen(new[] { new ToleranzGruppen { Designation = "TG10" } }.GroupBy(m => 1L)));
+            Assert.ThrowsAny<Exception>(() => _service.InsertToleranzWerte(new List<Toleranzen> { new Toleranzen { Wert = 9.5 } }));
+            Assert.ThrowsAny<Exception>(() => _service.InsertFormstoffe(new List<FormStoffe> { new FormStoffe { PolymereId = 2 } }));
+            foreach (var insert in new[] { "InsertKlimaDaten", "InsertMaszBereiche", "InsertToleranzGruppen", "InsertToleranzWerte", "InsertFormstoffe" })
+            {
+                Assert.Contains(insert, Log);
+            }
         }
     }
 }

@@ -234,6 +234,9 @@ namespace TaldeVan.Tests.Domain
             Assert.False(entscheidungen.AlleEntscheidungenGetroffen());
             Assert.Null(veroeffentlicht);
             Assert.Null(fenster.ResultToleranzReiheAsText);
+
+            // A window without decisions fails to rate them once, and without recursion.
+            Assert.Null(new RealisierbareToleranzreiheViewModel(null).ResultToleranzReiheAsText);
         }
 
         [Fact]

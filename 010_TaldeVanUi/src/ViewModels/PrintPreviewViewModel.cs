@@ -37,7 +37,7 @@ namespace TaldeVan.Ui.ViewModels
 
         public PrintPreviewViewModel(string norm, string softwareName,DmProject domainProject, string projectFilePath, string resultBestimmungRealisierbareTolreihe)
         {
-            // Any exception during setup is swallowed, leaving the remaining fields unset.
+            // Any exception during setup is logged, leaving the remaining fields unset.
             try
             {
                 _loggingService =
@@ -49,8 +49,9 @@ namespace TaldeVan.Ui.ViewModels
                 ResultBestimmungRealisierbareTolreihe = resultBestimmungRealisierbareTolreihe;
                 DomainProject = domainProject;
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                _loggingService?.Error(GetType(), MethodBase.GetCurrentMethod()?.Name + ": " + e.Message);
             }
         }
 

@@ -2,7 +2,9 @@ using System.Windows;
 using System.Windows.Controls;
 using Telvibex.Common.App.UI.Views;
 using Telvibex.MVVM;
+using Telvibex.LoggingService;
 using Telvibex.PrismEvents;
+using Telvibex.PrismServices;
 using TaldeVan.Ui.ViewModels.Tabs;
 
 namespace TaldeVan.Ui.Views
@@ -18,9 +20,9 @@ namespace TaldeVan.Ui.Views
             {
                 InitializeComponent();
             }
-            catch 
+            catch (System.Exception e)
             {
-
+                PrismServiceManager.Instance.Resolve<ILoggingService>()?.Error(GetType(), "MainView: " + e.Message);
             }
         }
 

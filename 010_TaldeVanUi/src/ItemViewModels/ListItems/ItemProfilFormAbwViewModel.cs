@@ -43,9 +43,8 @@ namespace TaldeVan.Ui.ItemViewModels.ListItems
             get { return _flächenFormToleranz; }
             set 
             {
-                // ToleranzTypAsString gets no change notification here, so bound text does not
-                // refresh on its own.
                 SetField(ref _flächenFormToleranz, value, nameof(FlächenFormToleranz)); 
+                OnPropertyChanged(nameof(ToleranzTypAsString));
             }
         }
 

@@ -372,9 +372,11 @@ namespace TaldeVan.Ui.ViewModels.Extras
             var toleranzreihe = new ToleranzReihe() { Typ = Definitions.ETypeOfToleranzreihe.MinusBeiBohrungenPlusBeiWellen };
 
             double rotFormtoleranzAbmasz = 0;
-            // The return value is not checked here, unlike in CreateAndAddItemsLaengenmasze. A
-            // failed lookup therefore leaves the deviation at 0, which passes the filter below.
-            project.GetMoeglichesAbmaszBySelectedToleranzreihe(toleranzenKleinsteGesamtpunktzahl, toleranzreihe, _istLängenmaßWerkzeugGebunden.Value, _längenMasz, ref rotFormtoleranzAbmasz);
+            // As in CreateAndAddItemsLaengenmasze, a failed lookup lists no row.
+            if (project.GetMoeglichesAbmaszBySelectedToleranzreihe(toleranzenKleinsteGesamtpunktzahl, toleranzreihe, _istLängenmaßWerkzeugGebunden.Value, _längenMasz, ref rotFormtoleranzAbmasz) != 0)
+            {
+                return;
+            }
 
             var userParameter = _erforderlichesFunktionsabmasz;
             // A combination is listed only when its possible deviation is no larger than the
@@ -432,7 +434,10 @@ namespace TaldeVan.Ui.ViewModels.Extras
             var toleranzreihe = new ToleranzReihe() { Typ = Definitions.ETypeOfToleranzreihe.MinusBeiBohrungenPlusBeiWellen };
 
             double rotFormtoleranzAbmasz = 0;
-            project.GetMoeglichesAbmaszBySelectedToleranzreihe(toleranzenKleinsteGesamtpunktzahl, toleranzreihe, _istPositionsAbstandsNennmaßWerkzeugGebunden.Value, _abstandsnennmasz, ref rotFormtoleranzAbmasz);
+            if (project.GetMoeglichesAbmaszBySelectedToleranzreihe(toleranzenKleinsteGesamtpunktzahl, toleranzreihe, _istPositionsAbstandsNennmaßWerkzeugGebunden.Value, _abstandsnennmasz, ref rotFormtoleranzAbmasz) != 0)
+            {
+                return;
+            }
 
             var userParameter = _erforderlicherTolDurchmesser;
             if (userParameter < rotFormtoleranzAbmasz && userParameter != null)

@@ -247,9 +247,9 @@ namespace TaldeVan.Ui.ViewModels.Extras
             }
             catch (Exception)
             {
-                // Goes through the setter, so this raises PropertyChanged and triggers one more
-                // recalculation and publish.
-                Points = null;
+                // The backing field again: through the setter the handler would recalculate, fail
+                // again and recurse without end.
+                _points = null;
                 return default(ETypeOfToleranzreihe?);
             }
         }

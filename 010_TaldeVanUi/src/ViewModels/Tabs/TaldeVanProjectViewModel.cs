@@ -833,8 +833,8 @@ namespace TaldeVan.Ui.ViewModels.Tabs
         public DmProject LoadTheProject(string filePath, out string dataVersion)
         {
             var json = System.IO.File.ReadAllText(filePath);
-            var p = LoadDataFromDataContainer(json, out dataVersion);
-            if (p == null)
+            // A trial read before the reset; its items are cleared by the reset and read again below.
+            if (LoadDataFromDataContainer(json, out dataVersion) == null)
                 return null;
 
             ResetDataForNewProject();
@@ -845,6 +845,7 @@ namespace TaldeVan.Ui.ViewModels.Tabs
 
             ProjectFilePath = filePath;
 
+            var p = LoadDataFromDataContainer(json, out dataVersion);
             var mapper = new DataMapper();
 
             var selectedMethod = p.ZuordnungsMethode is MethodePunktbewertung
@@ -921,8 +922,8 @@ namespace TaldeVan.Ui.ViewModels.Tabs
 
         /// <summary>
         /// Writes a version "3.2" container. Items are stored as anonymous objects whose property
-        /// names must match the keys read in LoadDataFromDataContainer. Errors are only logged, and
-        /// the path is then left unchanged.
+        /// names must match the keys read in LoadDataFromDataContainer. Errors are logged and shown,
+        /// and the path is then left unchanged.
         /// </summary>
         public void SaveProjectData(string filePath, DmProject project)
         {
@@ -942,7 +943,7 @@ namespace TaldeVan.Ui.ViewModels.Tabs
                     ErforderlicherWertFunktionsmasz = x.ErforderlichesMaß,
                     x.Bemerkungen,
                     x.IsWerkzeuggebunden,
-                    Typ = x.GewaehlteToleranzreihe.ToleranzReihe.Typ,
+                    Typ = x.GewaehlteToleranzreihe?.ToleranzReihe.Typ,
                     x.IsWanddickenMasz,
                     LängenMaß = x.NennMaß
                 }).ToList();
@@ -952,7 +953,7 @@ namespace TaldeVan.Ui.ViewModels.Tabs
                     ErforderlicherWertFunktionsmasz = x.ErforderlichesMaß,
                     x.Bemerkungen,
                     x.IsWerkzeuggebunden,
-                    Typ = x.GewaehlteToleranzreihe.ToleranzReihe.Typ,
+                    Typ = x.GewaehlteToleranzreihe?.ToleranzReihe.Typ,
                     x.AbstandsNennmasz
                 }).ToList();
 
@@ -1003,6 +1004,7 @@ namespace TaldeVan.Ui.ViewModels.Tabs
             {
                 _loggingService?.Error(GetType(),
                     MethodBase.GetCurrentMethod()?.Name + ": " + e.Message);
+                MessageBox.Show(e.Message, Resources.FehlerBeimSpeichern, MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 
@@ -1319,13 +1321,14 @@ namespace TaldeVan.Ui.ViewModels.Tabs
         /// <summary>
         /// Rebuilds a project from saved JSON and fills the three item collections as a side
         /// effect. Any failure is logged and yields null, and the items added before the failure
-        /// stay in the collections.
+        /// are removed again.
         /// </summary>
         private DmProject LoadDataFromDataContainer(string dataAsJson, out string dataVersion)
         {
             dataVersion = null;
 
             var project = new DmProject();
+            var counts = new[] { NennMaßItems.Count, DirektPosTolerierungsItems.Count, ProfilFormabweichungMaszItems.Count };
             try
             {
                 var data = JsonConvert.DeserializeObject<DataContainerTaldeVan>(dataAsJson);
@@ -1357,7 +1360,7 @@ namespace TaldeVan.Ui.ViewModels.Tabs
                         dataContainerNennMaszItem["IsWerkzeuggebunden"]?.Value<bool>() ?? false;
                     item.GewaehlteToleranzreihe = _toleranzReiheItemViewmodels.SingleOrDefault(m =>
                         m.ToleranzReihe.Typ ==
-                        (ETypeOfToleranzreihe?)dataContainerNennMaszItem["Typ"]?.Value<int>());
+                        (ETypeOfToleranzreihe?)dataContainerNennMaszItem["Typ"]?.Value<int?>());
                     item.IsWanddickenMasz = dataContainerNennMaszItem["IsWanddickenMasz"]?.Value<bool>() ?? false;
                     // Files up to version 3.1 store the length under "Nennmasz". Later files, such
                     // as the "3.2" written by SaveProjectData, use "LängenMaß".
@@ -1372,7 +1375,7 @@ namespace TaldeVan.Ui.ViewModels.Tabs
                     item.Bemerkungen = jsonObj["Bemerkungen"]?.Value<string>();
                     item.IsWerkzeuggebunden = jsonObj["IsWerkzeuggebunden"]?.Value<bool>() ?? false;
                     item.GewaehlteToleranzreihe = _toleranzReiheItemViewmodels.SingleOrDefault(m =>
-                        m.ToleranzReihe.Typ == (ETypeOfToleranzreihe?)jsonObj["Typ"]?.Value<int>());
+                        m.ToleranzReihe.Typ == (ETypeOfToleranzreihe?)jsonObj["Typ"]?.Value<int?>());
                     item.AbstandsNennmasz = jsonObj["AbstandsNennmasz"]?.Value<double?>();
                 }
 
@@ -1435,6 +1438,9 @@ namespace TaldeVan.Ui.ViewModels.Tabs
             {
                 _loggingService?.Error(GetType(),
                     MethodBase.GetCurrentMethod()?.Name + ": " + e.Message);
+                while (NennMaßItems.Count > counts[0]) NennMaßItems.RemoveAt(counts[0]);
+                while (DirektPosTolerierungsItems.Count > counts[1]) DirektPosTolerierungsItems.RemoveAt(counts[1]);
+                while (ProfilFormabweichungMaszItems.Count > counts[2]) ProfilFormabweichungMaszItems.RemoveAt(counts[2]);
 
                 return null;
             }

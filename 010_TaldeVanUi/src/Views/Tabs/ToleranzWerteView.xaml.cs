@@ -9,6 +9,8 @@ using System.Windows.Data;
 using System.Windows.Documents;
 using System.Windows.Input;
 using Telvibex.Common.App.Settings;
+using Telvibex.LoggingService;
+using Telvibex.PrismServices;
 using Telvibex.MVVM;
 using TaldeVan.Ui.ViewModels.Tabs;
 using TaldeVan.Ui.PrismEvents;
@@ -34,7 +36,7 @@ namespace TaldeVan.Ui.Views.Tabs
             try
             {
                 // Everything below runs only if the instance resolves; an exception anywhere in
-                // this block is swallowed, so a failed standard lookup leaves the grids without
+                // this block is logged, and a failed standard lookup leaves the grids without
                 // columns and without the subscription.
                 this.DataContext = ToleranzwerteViewModel.Instance;
 
@@ -44,8 +46,9 @@ namespace TaldeVan.Ui.Views.Tabs
                 // fixed indexer position.
                 CreateDataGridContents();
             }
-            catch(Exception)
+            catch(Exception e)
             {
+                PrismServiceManager.Instance.Resolve<ILoggingService>()?.Error(GetType(), "ToleranzWerteView: " + e.Message);
             }
         }
 
