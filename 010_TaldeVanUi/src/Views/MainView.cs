@@ -22,7 +22,7 @@ namespace TaldeVan.Ui.Views
             }
             catch (System.Exception e)
             {
-                PrismServiceManager.Instance.Resolve<ILoggingService>()?.Error(GetType(), "MainView: " + e.Message);
+                PrismServiceManager.Instance.Resolve<ILoggingService>().Error(GetType(), "MainView: " + e.Message);
             }
         }
 

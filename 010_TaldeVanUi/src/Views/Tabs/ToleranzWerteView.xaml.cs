@@ -48,7 +48,7 @@ namespace TaldeVan.Ui.Views.Tabs
             }
             catch(Exception e)
             {
-                PrismServiceManager.Instance.Resolve<ILoggingService>()?.Error(GetType(), "ToleranzWerteView: " + e.Message);
+                PrismServiceManager.Instance.Resolve<ILoggingService>().Error(GetType(), "ToleranzWerteView: " + e.Message);
             }
         }
 
