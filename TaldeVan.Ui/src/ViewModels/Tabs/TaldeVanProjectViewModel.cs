@@ -964,11 +964,10 @@ namespace TaldeVan.Ui.ViewModels.Tabs
                     FlaechenFormToleranz = x.FlächenFormToleranz
                 }).ToList();
 
-                // Despite its name, this flag is true for point rating. It decides which input
-                // block is stored and how the file is loaded back.
-                var isMethodeZuordnungsHinweise = project.ZuordnungsMethode is MethodePunktbewertung;
-                dataContainer.MethodePunktbewertung = isMethodeZuordnungsHinweise;
-                if (isMethodeZuordnungsHinweise)
+                // This flag decides which input block is stored and how the file is loaded back.
+                var isMethodePunktbewertung = project.ZuordnungsMethode is MethodePunktbewertung;
+                dataContainer.MethodePunktbewertung = isMethodePunktbewertung;
+                if (isMethodePunktbewertung)
                 {
                     dataContainer.PunktbewertungInputs = project.ZuordnungsMethode.Inputs(
                         nameof(MethodePunktbewertung.TypeOfFertigungsverfahren),
