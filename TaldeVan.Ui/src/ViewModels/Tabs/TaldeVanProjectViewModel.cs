@@ -845,20 +845,20 @@ namespace TaldeVan.Ui.ViewModels.Tabs
 
             ProjectFilePath = filePath;
 
-            var p = LoadDataFromDataContainer(json, out dataVersion);
+            var loadedProject = LoadDataFromDataContainer(json, out dataVersion);
             var mapper = new DataMapper();
 
-            var selectedMethod = p.ZuordnungsMethode is MethodePunktbewertung
+            var selectedMethod = loadedProject.ZuordnungsMethode is MethodePunktbewertung
                 ? ETypeOfBewertungsMethode_ABF.NachDinIso20457
                 : ETypeOfBewertungsMethode_ABF.MittelsZuordnungsHilfeAusDinIso20457;
 
             // A fresh method of the loaded kind is set first so that the mapper has a target of
             // the right type to copy into.
-            _domainProject.ZuordnungsMethode = p.ZuordnungsMethode is MethodePunktbewertung
+            _domainProject.ZuordnungsMethode = loadedProject.ZuordnungsMethode is MethodePunktbewertung
                 ? new MethodePunktbewertung()
                 : (ZuordnungsMethode)new MethodeZuordnungsHilfen();
 
-            mapper.MapDataContainerProjectToProject(p, ref _domainProject);
+            mapper.MapDataContainerProjectToProject(loadedProject, ref _domainProject);
 
             // Older files may carry no decisions, and PublishResultOfRealisierbareTolReihe
             // dereferences this object.
@@ -874,9 +874,9 @@ namespace TaldeVan.Ui.ViewModels.Tabs
             // Point-rating parameters live in the edit view model's payload and must be pushed
             // into it. The assignment-aid path only needs the group, which the mapper has already
             // placed on the project.
-            if (p.ZuordnungsMethode is MethodePunktbewertung)
+            if (loadedProject.ZuordnungsMethode is MethodePunktbewertung)
             {
-                mapper.MapBewertungsMethode(p.ZuordnungsMethode as MethodePunktbewertung,
+                mapper.MapBewertungsMethode(loadedProject.ZuordnungsMethode as MethodePunktbewertung,
                     methodeEditViewModel.ParamsPunktbewertung);
                 methodeEditViewModel.MapToViewModelMembers_ParameterPunktbewertung();
             }
@@ -1336,7 +1336,7 @@ namespace TaldeVan.Ui.ViewModels.Tabs
                 // DataVersion is parsed with an invariant-style culture so "3.1" reads as 3.1 and
                 // not 31 on systems using a decimal comma. A null version converts to 0, which
                 // takes the pre-3.1 branch below.
-                var dataVersion2 = Convert.ToDouble(dataVersion, new CultureInfo("en"));
+                var dataVersionNumber = Convert.ToDouble(dataVersion, new CultureInfo("en"));
 
                 project.Beschreibung = data.ProjektBeschreibung;
                 project.Name = data.ProjektName;
@@ -1363,7 +1363,7 @@ namespace TaldeVan.Ui.ViewModels.Tabs
                     item.IsWanddickenMasz = dataContainerNennMaszItem["IsWanddickenMasz"]?.Value<bool>() ?? false;
                     // Files up to version 3.1 store the length under "Nennmasz". Later files, such
                     // as the "3.2" written by SaveProjectData, use "LängenMaß".
-                    item.NennMaß = dataVersion2 <= 3.1 ? dataContainerNennMaszItem["Nennmasz"]?.Value<double?>() : dataContainerNennMaszItem["LängenMaß"]?.Value<double?>();
+                    item.NennMaß = dataVersionNumber <= 3.1 ? dataContainerNennMaszItem["Nennmasz"]?.Value<double?>() : dataContainerNennMaszItem["LängenMaß"]?.Value<double?>();
                 }
 
                 foreach (JObject jsonObj in data.DirektPosTolerierungsItems)
