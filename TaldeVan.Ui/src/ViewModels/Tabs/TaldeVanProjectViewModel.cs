@@ -689,11 +689,9 @@ namespace TaldeVan.Ui.ViewModels.Tabs
         {
             get
             {
-                var selectedMethod = _domainProject.ZuordnungsMethode is MethodePunktbewertung
+                return _domainProject.ZuordnungsMethode is MethodePunktbewertung
                     ? ETypeOfBewertungsMethode_ABF.NachDinIso20457
                     : ETypeOfBewertungsMethode_ABF.MittelsZuordnungsHilfeAusDinIso20457;
-
-                return selectedMethod;
             }
             set
             {
