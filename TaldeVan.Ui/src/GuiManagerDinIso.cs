@@ -154,7 +154,7 @@ namespace TaldeVan.Ui
         {
             EventAggregator.GetEvent<LicenseCheckedEvent>().Subscribe(OnLicenseChecked);
 
-            string dinIsoNorm = UserSettingsProvider.GetValue("TaldeVan.Norm");
+            string dinIsoNorm = UserSettingsProvider.GetValue(UserSettingsProvider.KEY_TALDEVAN_NORM);
 
             ReadToleranzwerte_UpdateCollection(dinIsoNorm);
 

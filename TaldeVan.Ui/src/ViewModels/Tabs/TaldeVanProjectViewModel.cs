@@ -1091,7 +1091,7 @@ namespace TaldeVan.Ui.ViewModels.Tabs
                 var printClone = JsonConvert.DeserializeObject<DmProject>(json, jsonSettings);
 
                 var vm = new PrintPreviewViewModel(
-                    UserSettingsProvider.GetValue("TaldeVan.Norm"),
+                    UserSettingsProvider.GetValue(UserSettingsProvider.KEY_TALDEVAN_NORM),
                     _softwareName,
                     printClone,
                     _projectFilePath,
