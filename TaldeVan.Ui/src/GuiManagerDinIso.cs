@@ -11,6 +11,7 @@ using Telvibex.PrismEvents;
 using Telvibex.PrismServices;
 using TaldeVan.DataModel.Core;
 using TaldeVan.DataService.Net48;
+using TaldeVan.Definitions;
 using static TaldeVan.Domain.MethodePunktbewertung;
 using static TaldeVan.Domain.ZuordnungsMethode;
 using TaldeVan.Language.Properties;
@@ -133,17 +134,17 @@ namespace TaldeVan.Ui
         /// </summary>
         public List<Toleranzen> GetGrenzabmaszToleranzen()
         {
-            return _allToleranceEntities.Where(m => m.ToleranceContext == 1).ToList();
+            return _allToleranceEntities.Where(m => m.ToleranceContext == (int)ETypeOfToleranzKontext.MasstoleranzBeidseitig).ToList();
         }
 
         public List<Toleranzen> GetProfilFormToleranzen()
         {
-            return _allToleranceEntities.Where(m => m.ToleranceContext == 3).ToList();
+            return _allToleranceEntities.Where(m => m.ToleranceContext == (int)ETypeOfToleranzKontext.Profil_Form).ToList();
         }
 
         public List<Toleranzen> GetZylindrischeTolZonenToleranzen()
         {
-            return _allToleranceEntities.Where(m => m.ToleranceContext == 2).ToList();
+            return _allToleranceEntities.Where(m => m.ToleranceContext == (int)ETypeOfToleranzKontext.Zylindrisch_Tol_Zonen).ToList();
         }
 
         /// <summary>
