@@ -123,8 +123,7 @@ namespace TaldeVan.Ui
 
                 _viewRealisierbareTolreihe.Closing += _viewRealisierbareTolreihe_Closing;
             }
-            RealisierbareToleranzreiheViewModel realisierbareTol = new RealisierbareToleranzreiheViewModel(TaldeVanProjectViewModel.Instance.DomainProject.EntscheidungenRealisierbareTolReihe);
-            _viewRealisierbareTolreihe.DataContext = realisierbareTol;
+            _viewRealisierbareTolreihe.DataContext = new RealisierbareToleranzreiheViewModel(TaldeVanProjectViewModel.Instance.DomainProject.EntscheidungenRealisierbareTolReihe);
             _viewRealisierbareTolreihe.Show();
         }
 
@@ -196,8 +195,7 @@ namespace TaldeVan.Ui
             try
             {
                 _allToleranceEntities.Clear();
-                List<Toleranzen> allEntities = ReadTheToleranzWerte(dinNorm);
-                _allToleranceEntities.AddRange(allEntities);
+                _allToleranceEntities.AddRange(ReadTheToleranzWerte(dinNorm));
                 _allToleranceEntities.ForEach(m =>
                 {
                     // Replaces the ASCII comparison signs with ≤ and ≥ for display. The cached
