@@ -1,6 +1,5 @@
 using TaldeVan.Domain;
 using TaldeVan.Shared.Logic.Tuples;
-using System.Collections.Generic;
 
 namespace TaldeVan.Ui.Provider
 {
@@ -37,9 +36,7 @@ namespace TaldeVan.Ui.Provider
         {
             if (source == null || dest == null) return;
             dest.TypeOfFormmasseGruppe = source.TypeOfFormmasseGruppe;
-            // The cast fails at runtime unless GetInputs returns an actual List of key/value
-            // pairs.
-            dest.SetInputs((List<KeyValuePair<string, object>>)source.GetInputs());
+            dest.SetInputs(source.GetInputs());
         }
 
         public void MapPunktBewertungsMethode(MethodePunktbewertung source, MethodePunktbewertung dest)
