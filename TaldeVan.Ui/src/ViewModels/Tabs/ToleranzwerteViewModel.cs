@@ -93,7 +93,7 @@ namespace TaldeVan.Ui.ViewModels.Tabs
 
             // Entries of group TG9 with MaszKontext 2 are taken out before grouping and never
             // become rows here.
-            var maßtoleranzen = allTols.Where(m => m.ToleranzGruppen?.Designation == "TG9" && m.MaszKontext == 2).ToList();
+            var maßtoleranzen = allTols.Where(m => m.ToleranzGruppen?.Designation == "TG9" && m.MaszKontext == (int)ETypeOfMaszKontext.NichtWerkzeugGebunden).ToList();
             var restTols = allTols.Except(maßtoleranzen).ToList();
             var restGoups = restTols.GroupBy(m => m.ToleranzGruppen).ToList();
             int count = 0;
@@ -147,7 +147,7 @@ namespace TaldeVan.Ui.ViewModels.Tabs
             var allTols = GuiManagerDinIso.Instance.GetZylindrischeTolZonenToleranzen();
 
             // Same TG9 / MaszKontext 2 exclusion as for limit deviations.
-            var maßtoleranzen = allTols.Where(m => m.ToleranzGruppen?.Designation == "TG9" && m.MaszKontext == 2).ToList();
+            var maßtoleranzen = allTols.Where(m => m.ToleranzGruppen?.Designation == "TG9" && m.MaszKontext == (int)ETypeOfMaszKontext.NichtWerkzeugGebunden).ToList();
             var restTols = allTols.Except(maßtoleranzen).ToList();
             var restGroups = restTols.GroupBy(m => m.ToleranzGruppen).ToList();
             int count = 0;
