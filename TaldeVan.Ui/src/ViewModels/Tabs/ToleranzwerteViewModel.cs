@@ -95,19 +95,19 @@ namespace TaldeVan.Ui.ViewModels.Tabs
             // become rows here.
             var maßtoleranzen = allTols.Where(m => m.ToleranzGruppen?.Designation == "TG9" && m.MaszKontext == (int)ETypeOfMaszKontext.NichtWerkzeugGebunden).ToList();
             var restTols = allTols.Except(maßtoleranzen).ToList();
-            var restGoups = restTols.GroupBy(m => m.ToleranzGruppen).ToList();
+            var restGroups = restTols.GroupBy(m => m.ToleranzGruppen).ToList();
             int count = 0;
-            foreach (var tolGroup in restGoups)
+            foreach (var tolGroup in restGroups)
             {
                 // Entries without a MaszKontext are dropped, because the key is cast to
                 // ETypeOfMaszKontext below; a group with only such entries adds no row but still
                 // advances the counter.
-                var originalTols = tolGroup.Where(m => m.MaszKontext != null).GroupBy(m => m.MaszKontext).ToList();
-                foreach (var tolOriginals in originalTols)
+                var maszKontextGroups = tolGroup.Where(m => m.MaszKontext != null).GroupBy(m => m.MaszKontext).ToList();
+                foreach (var maszKontextGroup in maszKontextGroups)
                 {
                     var ItemRow = new ItemMaszbereicheRowViewModel();
-                    ItemRow.ToleranzWerte.AddRange(tolOriginals.Select(x => x.Wert));
-                    ItemRow.MaszKontext = (ETypeOfMaszKontext)tolOriginals.Key;
+                    ItemRow.ToleranzWerte.AddRange(maszKontextGroup.Select(x => x.Wert));
+                    ItemRow.MaszKontext = (ETypeOfMaszKontext)maszKontextGroup.Key;
                     ItemRow.ToleranzGruppe = tolGroup.Key;
                     ItemRow.ToleranzKontext = ETypeOfToleranzKontext.Normal;
                     // Rows are usable when the licence is full; in demo mode only groups at even
@@ -153,12 +153,12 @@ namespace TaldeVan.Ui.ViewModels.Tabs
             int count = 0;
             foreach (var tolGroup in restGroups)
             {
-                var originalTols = tolGroup.Where(m => m.MaszKontext != null).GroupBy(m => m.MaszKontext).ToList();
-                foreach (var tolOriginals in originalTols)
+                var maszKontextGroups = tolGroup.Where(m => m.MaszKontext != null).GroupBy(m => m.MaszKontext).ToList();
+                foreach (var maszKontextGroup in maszKontextGroups)
                 {
                     var ItemRow = new ItemMaszbereicheRowViewModel();
-                    ItemRow.ToleranzWerte.AddRange(tolOriginals.Select(x => x.Wert));
-                    ItemRow.MaszKontext = (ETypeOfMaszKontext)tolOriginals.Key;
+                    ItemRow.ToleranzWerte.AddRange(maszKontextGroup.Select(x => x.Wert));
+                    ItemRow.MaszKontext = (ETypeOfMaszKontext)maszKontextGroup.Key;
                     ItemRow.ToleranzGruppe = tolGroup.Key;
                     // Same demo rule as for limit deviations: only groups at even positions are
                     // usable in demo mode.
