@@ -371,9 +371,9 @@ namespace TaldeVan.Ui.ViewModels.Extras
             // processes, which try all four series in _toleranzReihen.
             var toleranzreihe = new ToleranzReihe() { Typ = Definitions.ETypeOfToleranzreihe.MinusBeiBohrungenPlusBeiWellen };
 
-            double rotFormtoleranzAbmasz = 0;
+            double moeglichesAbmasz = 0;
             // As in CreateAndAddItemsLaengenmasze, a failed lookup lists no row.
-            if (project.GetMoeglichesAbmaszBySelectedToleranzreihe(toleranzenKleinsteGesamtpunktzahl, toleranzreihe, _istLängenmaßWerkzeugGebunden.Value, _längenMasz, ref rotFormtoleranzAbmasz) != 0)
+            if (project.GetMoeglichesAbmaszBySelectedToleranzreihe(toleranzenKleinsteGesamtpunktzahl, toleranzreihe, _istLängenmaßWerkzeugGebunden.Value, _längenMasz, ref moeglichesAbmasz) != 0)
             {
                 return;
             }
@@ -382,7 +382,7 @@ namespace TaldeVan.Ui.ViewModels.Extras
             // A combination is listed only when its possible deviation is no larger than the
             // required one. Equal values are kept. A lifted comparison with null is false, so a
             // null requirement never rejects anything.
-            if (userParameter < rotFormtoleranzAbmasz && userParameter != null)
+            if (userParameter < moeglichesAbmasz && userParameter != null)
             {
                 return;
             }
@@ -391,7 +391,7 @@ namespace TaldeVan.Ui.ViewModels.Extras
             {
                 FertigungsVerfahren = ZuordnungsMethode.GetFertigungsverfahrenAsText(methode.TypeOfFertigungsverfahren),
                 ToleranzGruppe = toleranzGruppeDesign,
-                MoeglichesAbmasz = rotFormtoleranzAbmasz,
+                MoeglichesAbmasz = moeglichesAbmasz,
                 Toleranzreihe = ItemTolReiheViewModel.GetTypeAsReadableText(toleranzreihe.Typ)
             });
         }
@@ -433,14 +433,14 @@ namespace TaldeVan.Ui.ViewModels.Extras
 
             var toleranzreihe = new ToleranzReihe() { Typ = Definitions.ETypeOfToleranzreihe.MinusBeiBohrungenPlusBeiWellen };
 
-            double rotFormtoleranzAbmasz = 0;
-            if (project.GetMoeglichesAbmaszBySelectedToleranzreihe(toleranzenKleinsteGesamtpunktzahl, toleranzreihe, _istPositionsAbstandsNennmaßWerkzeugGebunden.Value, _abstandsnennmasz, ref rotFormtoleranzAbmasz) != 0)
+            double moeglichesAbmasz = 0;
+            if (project.GetMoeglichesAbmaszBySelectedToleranzreihe(toleranzenKleinsteGesamtpunktzahl, toleranzreihe, _istPositionsAbstandsNennmaßWerkzeugGebunden.Value, _abstandsnennmasz, ref moeglichesAbmasz) != 0)
             {
                 return;
             }
 
             var userParameter = _erforderlicherTolDurchmesser;
-            if (userParameter < rotFormtoleranzAbmasz && userParameter != null)
+            if (userParameter < moeglichesAbmasz && userParameter != null)
             {
                 return;
             }
@@ -449,7 +449,7 @@ namespace TaldeVan.Ui.ViewModels.Extras
             {
                 FertigungsVerfahren = ZuordnungsMethode.GetFertigungsverfahrenAsText(methode.TypeOfFertigungsverfahren),
                 ToleranzGruppe = toleranzGruppeDesign,
-                MoeglichesAbmasz = rotFormtoleranzAbmasz,
+                MoeglichesAbmasz = moeglichesAbmasz,
                 Toleranzreihe = ItemTolReiheViewModel.GetTypeAsReadableText(toleranzreihe.Typ)
             });
         }
@@ -475,8 +475,8 @@ namespace TaldeVan.Ui.ViewModels.Extras
                     toleranzGruppeDesign = toleranzenKleinsteGesamtpunktzahl.Last().ToleranzGruppen.Designation;
                 }
 
-                double rotFormtoleranzAbmasz = 0;
-                var result = project.GetMoeglichesAbmaszBySelectedToleranzreihe(toleranzenKleinsteGesamtpunktzahl, toleranzreihe, _istLängenmaßWerkzeugGebunden.Value, _längenMasz, ref rotFormtoleranzAbmasz);
+                double moeglichesAbmasz = 0;
+                var result = project.GetMoeglichesAbmaszBySelectedToleranzreihe(toleranzenKleinsteGesamtpunktzahl, toleranzreihe, _istLängenmaßWerkzeugGebunden.Value, _längenMasz, ref moeglichesAbmasz);
                 // A non-zero result means no deviation could be determined for this series. That
                 // series is skipped while the rest are still tried.
                 if (result != 0)
@@ -488,7 +488,7 @@ namespace TaldeVan.Ui.ViewModels.Extras
                 // Only series whose possible deviation is no larger than the required deviation
                 // are kept. With a required 0.2 and a possible 0.15 the row is added; with a
                 // possible 0.25 it is skipped.
-                if (userParameter < rotFormtoleranzAbmasz && userParameter != null)
+                if (userParameter < moeglichesAbmasz && userParameter != null)
                 {
                     continue;
                 }
@@ -500,7 +500,7 @@ namespace TaldeVan.Ui.ViewModels.Extras
                     VerarbeitungsSchwindung = ZuordnungsMethode.VerarbeitungsschwindungAsText(methode.RangeOfVerarbeitungsSchwindung),
                     SchwindungsUnterschiede = ZuordnungsMethode.SchwindungsunterschiedeAsText(methode.TypeOfSchwindungsUnterschiede),
                     ToleranzGruppe = toleranzGruppeDesign,
-                    MoeglichesAbmasz = rotFormtoleranzAbmasz,
+                    MoeglichesAbmasz = moeglichesAbmasz,
                     Toleranzreihe = ItemTolReiheViewModel.GetTypeAsReadableText(toleranzreihe.Typ)
                 });
             }            
@@ -523,8 +523,8 @@ namespace TaldeVan.Ui.ViewModels.Extras
                     toleranzGruppeDesign = toleranzenKleinsteGesamtpunktzahl.Last().ToleranzGruppen.Designation;
                 }
 
-                double rotFormtoleranzAbmasz = 0;
-                var result = project.GetMoeglichesAbmaszBySelectedToleranzreihe(toleranzenKleinsteGesamtpunktzahl, toleranzreihe, _istPositionsAbstandsNennmaßWerkzeugGebunden.Value, _abstandsnennmasz, ref rotFormtoleranzAbmasz);
+                double moeglichesAbmasz = 0;
+                var result = project.GetMoeglichesAbmaszBySelectedToleranzreihe(toleranzenKleinsteGesamtpunktzahl, toleranzreihe, _istPositionsAbstandsNennmaßWerkzeugGebunden.Value, _abstandsnennmasz, ref moeglichesAbmasz);
                 // A non-zero result skips this tolerance series only; the other series are still
                 // evaluated.
                 if (result != 0)
@@ -535,7 +535,7 @@ namespace TaldeVan.Ui.ViewModels.Extras
                 var userParameter = _erforderlicherTolDurchmesser;
                 // Here the required tolerance-zone diameter is the upper limit. A possible
                 // deviation equal to it is still accepted.
-                if (userParameter < rotFormtoleranzAbmasz && userParameter != null)
+                if (userParameter < moeglichesAbmasz && userParameter != null)
                 {
                     continue;
                 }
@@ -547,7 +547,7 @@ namespace TaldeVan.Ui.ViewModels.Extras
                     VerarbeitungsSchwindung = ZuordnungsMethode.VerarbeitungsschwindungAsText(methode.RangeOfVerarbeitungsSchwindung),
                     SchwindungsUnterschiede = ZuordnungsMethode.SchwindungsunterschiedeAsText(methode.TypeOfSchwindungsUnterschiede),
                     ToleranzGruppe = toleranzGruppeDesign,
-                    MoeglichesAbmasz = rotFormtoleranzAbmasz,
+                    MoeglichesAbmasz = moeglichesAbmasz,
                     Toleranzreihe = ItemTolReiheViewModel.GetTypeAsReadableText(toleranzreihe.Typ)
                 });
             }
