@@ -80,7 +80,7 @@ namespace TaldeVan.Ui.Views.Tabs
                 var dataGridTemplateColumn = new DataGridTemplateColumn();
 
                 var txtbHeader = new TextBlock();
-                txtbHeader.Text = GetColumnHeaderTextMultiLingual(MaszbereichGruppe.Key.Designation);
+                txtbHeader.Text = PadRangeSeparator(MaszbereichGruppe.Key.Designation);
 
                 txtbHeader.FontSize = 11;
                 txtbHeader.Margin = new Thickness(3);
@@ -137,7 +137,7 @@ namespace TaldeVan.Ui.Views.Tabs
                 var dataGridTemplateColumn = new DataGridTemplateColumn();
 
                 var txtbHeader = new TextBlock();
-                txtbHeader.Text = GetColumnHeaderTextMultiLingual(MaszbereichGruppe.Key.Designation);
+                txtbHeader.Text = PadRangeSeparator(MaszbereichGruppe.Key.Designation);
 
                 txtbHeader.FontSize = 11;
                 txtbHeader.Margin = new Thickness(3);
@@ -192,7 +192,7 @@ namespace TaldeVan.Ui.Views.Tabs
                 var dataGridTemplateColumn = new DataGridTemplateColumn();
 
                 var txtbHeader = new TextBlock();
-                txtbHeader.Text = GetColumnHeaderTextMultiLingual(MaszbereichGruppe.Key.Designation);
+                txtbHeader.Text = PadRangeSeparator(MaszbereichGruppe.Key.Designation);
 
                 txtbHeader.FontSize = 11;
                 txtbHeader.Margin = new Thickness(3);
@@ -232,10 +232,10 @@ namespace TaldeVan.Ui.Views.Tabs
         }
 
         /// <summary>
-        /// Pads the range separator with spaces so a header like "3...6" becomes "3 ... 6"; despite
-        /// the name no translation happens. A null designation would throw.
+        /// Pads the range separator with spaces so a header like "3...6" becomes "3 ... 6". A null
+        /// designation would throw.
         /// </summary>
-        private string GetColumnHeaderTextMultiLingual(string text)
+        private string PadRangeSeparator(string text)
         {
             return text.Replace("...", " ... ");
         }
