@@ -29,7 +29,7 @@ namespace TaldeVan.Ui.Views.Tabs
 
             // The stored norm is checked before the handlers are attached, so showing it stores
             // and publishes nothing.
-            (UserSettingsProvider.GetValue("TaldeVan.Norm") == "DIN16742" ? RadioButtonDin16742 : RadioButtonIso20457).IsChecked = true;
+            (UserSettingsProvider.GetValue(UserSettingsProvider.KEY_TALDEVAN_NORM) == "DIN16742" ? RadioButtonDin16742 : RadioButtonIso20457).IsChecked = true;
             RadioButtonIso20457.Checked += RadioButtonNorm_OnChecked;
             RadioButtonDin16742.Checked += RadioButtonNorm_OnChecked;
             
@@ -247,7 +247,7 @@ namespace TaldeVan.Ui.Views.Tabs
         private void RadioButtonNorm_OnChecked(object sender, RoutedEventArgs e)
         {
             string norm = (string)((RadioButton)sender).Tag;
-            UserSettingsProvider.SetValue<string>("TaldeVan.Norm", norm);
+            UserSettingsProvider.SetValue<string>(UserSettingsProvider.KEY_TALDEVAN_NORM, norm);
             UserSettingsProvider.Save();
             GuiManagerDinIso.Instance.ReadToleranzwerte_UpdateCollection(norm);
             GuiManagerDinIso.Instance.EventAggregator.GetEvent<NormChangedEvent>().Publish(norm);
