@@ -18,8 +18,7 @@ namespace TaldeVan.Ui.Views.Tabs
             {
                 // Any exception while fetching the shared instance is swallowed, leaving the view
                 // with no DataContext and empty bindings.
-                var viewModel = TaldeVanProjectViewModel.Instance;
-                this.DataContext = viewModel;
+                this.DataContext = TaldeVanProjectViewModel.Instance;
             }
             catch (Exception)
             {

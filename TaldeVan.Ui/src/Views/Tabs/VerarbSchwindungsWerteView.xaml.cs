@@ -18,8 +18,7 @@ namespace TaldeVan.Ui.Views.Tabs
             {
                 // As in the project tab, a failure to get the instance is swallowed and the view
                 // stays unbound.
-                var viewModel = VerarbSchwindungsWerteViewModel.Instance;
-                this.DataContext = viewModel;
+                this.DataContext = VerarbSchwindungsWerteViewModel.Instance;
             }
             catch (Exception)
             {
