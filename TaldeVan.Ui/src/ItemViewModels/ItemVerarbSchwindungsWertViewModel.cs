@@ -5,7 +5,7 @@ using TaldeVan.Shared.Domain;
 using System;
 using System.Linq;
 
-using BaseModule = TaldeVan.Language.Properties.Resources;
+using Resources = TaldeVan.Language.Properties.Resources;
 
 namespace TaldeVan.Ui.ItemViewModels
 {
@@ -62,10 +62,10 @@ namespace TaldeVan.Ui.ItemViewModels
 
 				if (string.IsNullOrEmpty(stoffEigenschaftsWert.WertBis))
 				{
-					return BaseModule.ShoreHaerte_DP + " " + stoffEigenschaftsWert.WertVon;
+					return Resources.ShoreHaerte_DP + " " + stoffEigenschaftsWert.WertVon;
 				}
 
-				return BaseModule.ShoreHaerte_DP + " " + stoffEigenschaftsWert.WertVon + " ... " + stoffEigenschaftsWert.WertBis;
+				return Resources.ShoreHaerte_DP + " " + stoffEigenschaftsWert.WertVon + " ... " + stoffEigenschaftsWert.WertBis;
 			}
 		}
 
