@@ -133,7 +133,7 @@ namespace TaldeVan
                     softwareName, true,
                     new UserSetting
                     {
-                        Key = "TaldeVan.Norm",
+                        Key = UserSettingsProvider.KEY_TALDEVAN_NORM,
                         Type = typeof(string),
                         Value = "ISO20457"
                     });
@@ -145,12 +145,12 @@ namespace TaldeVan
 
                 // Language
                 AppStartUp.SelectLanguageIfNecessary(null,
-                    UserSettingsProvider.GetValue("Language"),
+                    UserSettingsProvider.GetValue(UserSettingsProvider.KEY_LANGUAGE),
                     softwareName, true, language =>
                     {
                         // The chosen language is saved at once so the help file path and later
                         // reads of "Language" see it.
-                        UserSettingsProvider.SetValue<string>("Language", language);
+                        UserSettingsProvider.SetValue<string>(UserSettingsProvider.KEY_LANGUAGE, language);
                         UserSettingsProvider.Save();
                     });
 
@@ -158,7 +158,7 @@ namespace TaldeVan
                 var localHelpFilePath = BaseApp.GetlocalHelpFilePath(
                     loggingService,
                     softwareName,
-                    UserSettingsProvider.GetValue("Language"));
+                    UserSettingsProvider.GetValue(UserSettingsProvider.KEY_LANGUAGE));
                 HtmlHelpProvider.Instance.HelpFilePath = localHelpFilePath;
 
                 var drowSsap = FnWrapper.GetBlaXy54689z();
@@ -177,7 +177,7 @@ namespace TaldeVan
 
                 // Read after the language dialog so it holds the chosen language; the closures
                 // below capture this value and do not see later changes.
-                settingsLanguage = UserSettingsProvider.GetValue("Language");
+                settingsLanguage = UserSettingsProvider.GetValue(UserSettingsProvider.KEY_LANGUAGE);
 
                 // WPF
                 myApp = new App();
@@ -319,7 +319,7 @@ namespace TaldeVan
                     interactorUi,
                     language =>
                     {
-                        UserSettingsProvider.SetValue<string>("Language", language);
+                        UserSettingsProvider.SetValue<string>(UserSettingsProvider.KEY_LANGUAGE, language);
                         UserSettingsProvider.Save();
                     },
                     appUserSettings =>
@@ -411,7 +411,7 @@ namespace TaldeVan
                 settingsLanguage,
                 language =>
                 {
-                    UserSettingsProvider.SetValue<string>("Language", language);
+                    UserSettingsProvider.SetValue<string>(UserSettingsProvider.KEY_LANGUAGE, language);
                     UserSettingsProvider.Save();
                 });
 

@@ -31,7 +31,7 @@ namespace TaldeVan.Views
             // created later can resolve shared styles.
             UiHelper.MergeWithMainWindowResourceDictionary(Application.Current.Resources);
 
-            AppMainWindowBaseViewModel = new PtMainWindowViewModel(UserSettingsProvider.GetValue("Language"));
+            AppMainWindowBaseViewModel = new PtMainWindowViewModel(UserSettingsProvider.GetValue(UserSettingsProvider.KEY_LANGUAGE));
             RegisterForBaseViewModelActions(AppMainWindowBaseViewModel);
             DataContext = AppMainWindowBaseViewModel;
 
