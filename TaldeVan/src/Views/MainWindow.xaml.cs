@@ -61,9 +61,9 @@ namespace TaldeVan.Views
             StatusBarView.ScaleFactor = 1;
         }
 
-        private void OnZoomChangedEvent(PayloadZoomChanged obj)
+        private void OnZoomChangedEvent(PayloadZoomChanged payload)
         {
-            if (obj?.ResetTo100Percent == true)
+            if (payload?.ResetTo100Percent == true)
             {
                 StatusBarView.ScaleFactor = 1;
             }
