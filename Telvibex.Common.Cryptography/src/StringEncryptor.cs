@@ -187,9 +187,9 @@ namespace Telvibex.Common.Cryptography
             }
         }
 
-        public string DecryptStringFromBytes_Aes(byte[] cipherTextCombined, byte[] vector)
+        public string DecryptStringFromBytes_Aes(byte[] cipherTextCombined, byte[] key)
         {
-            if (vector == null)
+            if (key == null)
             {
                 throw new Exception("Initialzing failed");
             }
@@ -201,17 +201,17 @@ namespace Telvibex.Common.Cryptography
 
                 using (Aes aesAlg = Aes.Create())
                 {
-                    aesAlg.Key = vector;
+                    aesAlg.Key = key;
 
                     OnLogging?.Invoke($"{methodName}: KeySize = {aesAlg.KeySize}; BlockSize = {aesAlg.BlockSize}");
 
                     //Extrac the first 16 bytes which is the IV.
-                    byte[] _vector = new byte[(aesAlg.BlockSize / 8)];
-                    byte[] buffer = new byte[cipherTextCombined.Length - _vector.Length];
-                    Array.Copy(cipherTextCombined, _vector, _vector.Length);
-                    Array.Copy(cipherTextCombined, _vector.Length, buffer, 0, buffer.Length);
+                    byte[] vector = new byte[(aesAlg.BlockSize / 8)];
+                    byte[] buffer = new byte[cipherTextCombined.Length - vector.Length];
+                    Array.Copy(cipherTextCombined, vector, vector.Length);
+                    Array.Copy(cipherTextCombined, vector.Length, buffer, 0, buffer.Length);
 
-                    aesAlg.IV = _vector;
+                    aesAlg.IV = vector;
                     aesAlg.Mode = CipherMode.CBC;
                     ICryptoTransform decryptor = aesAlg.CreateDecryptor(aesAlg.Key, aesAlg.IV);
 
@@ -254,7 +254,7 @@ namespace Telvibex.Common.Cryptography
             }
         }
 
-        public string DecryptStringFromString_Aes(string cipherTextCombined, byte[] vector)
+        public string DecryptStringFromString_Aes(string cipherTextCombined, byte[] key)
         {
             try
             {
@@ -265,7 +265,7 @@ namespace Telvibex.Common.Cryptography
 
                 var buffer = Encoding.Default.GetBytes(cipherTextCombined);
 
-                return DecryptStringFromBytes_Aes(buffer, vector);
+                return DecryptStringFromBytes_Aes(buffer, key);
             }
             catch (Exception)
             {
