@@ -30,14 +30,14 @@ namespace Telvibex.Common.Cryptography
 
             byte[] chSumData = Encoding.ASCII.GetBytes(dataWithCheckSumHexByte);
             int dataLen = chSumData.Length - 2;
-            byte chskControl = 0;
+            byte checkSum = 0;
             for (int x = 0; x < dataLen; x++)
             {
-                chskControl += chSumData[x];
+                checkSum += chSumData[x];
             }
-            chskControl &= 0xFF;
+            checkSum &= 0xFF;
 
-            if (chskControl.ToString("X2") == dataWithCheckSumHexByte.Substring(dataWithCheckSumHexByte.Length - 2))
+            if (checkSum.ToString("X2") == dataWithCheckSumHexByte.Substring(dataWithCheckSumHexByte.Length - 2))
             {
                 return true;
             }
@@ -48,14 +48,14 @@ namespace Telvibex.Common.Cryptography
         public static byte CreateEasyCheckSumByte(string data)
         {
             byte[] chSumData = Encoding.ASCII.GetBytes(data);
-            byte chskControl = 0;
+            byte checkSum = 0;
             for (int x = 0; x < chSumData.Length; x++)
             {
-                chskControl += chSumData[x];
+                checkSum += chSumData[x];
             }
-            chskControl &= 0xFF;
+            checkSum &= 0xFF;
 
-            return chskControl;
+            return checkSum;
         }
         private byte[] _joijuWfdupw;
 
