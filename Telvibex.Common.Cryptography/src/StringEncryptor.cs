@@ -123,13 +123,13 @@ namespace Telvibex.Common.Cryptography
                 tdes.IV = _joijuWfdupw.Take(8).ToArray();
                 ICryptoTransform decrypto = tdes.CreateDecryptor(tdes.Key, tdes.IV);
 
-                using (MemoryStream _memoryStream = new MemoryStream(buffer))
+                using (MemoryStream memoryStream = new MemoryStream(buffer))
                 {
-                    using (CryptoStream _cryptoStream = new CryptoStream(_memoryStream, decrypto, CryptoStreamMode.Read))
+                    using (CryptoStream cryptoStream = new CryptoStream(memoryStream, decrypto, CryptoStreamMode.Read))
                     {
-                        using (StreamReader _streamReader = new StreamReader(_cryptoStream))
+                        using (StreamReader streamReader = new StreamReader(cryptoStream))
                         {
-                            result = _streamReader.ReadToEnd();
+                            result = streamReader.ReadToEnd();
                         }
                     }
                 }
@@ -297,16 +297,16 @@ namespace Telvibex.Common.Cryptography
                 tdes.IV = _joijuWfdupw.Take(8).ToArray();
                 ICryptoTransform encrypto = tdes.CreateEncryptor(tdes.Key, tdes.IV);
 
-                using (MemoryStream _memoryStream = new MemoryStream())
+                using (MemoryStream memoryStream = new MemoryStream())
                 {
-                    using (CryptoStream _cryptoStream = new CryptoStream(_memoryStream, encrypto, CryptoStreamMode.Write))
+                    using (CryptoStream cryptoStream = new CryptoStream(memoryStream, encrypto, CryptoStreamMode.Write))
                     {
-                        using (StreamWriter _streamWriter = new StreamWriter(_cryptoStream))
+                        using (StreamWriter streamWriter = new StreamWriter(cryptoStream))
                         {
-                            _streamWriter.Write(plainText);
+                            streamWriter.Write(plainText);
                         }
 
-                        encrypted = _memoryStream.ToArray();
+                        encrypted = memoryStream.ToArray();
                     }
                 }
             }
