@@ -84,16 +84,16 @@ namespace Telvibex.Common.Provider
             }
             // SingleOrDefault throws InvalidOperationException if two notes share this text, which
             // can happen after alwaysInsert calls; keep one note per text when mixing both modes.
-            KeyValuePairExt<DateTime, string> k = _notes.SingleOrDefault(m => m.Value == note);
-            if (k == null)
+            KeyValuePairExt<DateTime, string> entry = _notes.SingleOrDefault(m => m.Value == note);
+            if (entry == null)
             {
-                k = new KeyValuePairExt<DateTime, string>(updated, note);
-                _notes.Add(k);
+                entry = new KeyValuePairExt<DateTime, string>(updated, note);
+                _notes.Add(entry);
                 return;
             }
             // Only the timestamp is refreshed in place, so the note keeps its position in the list
             // and no duplicate is added.
-            k.Key = updated;
+            entry.Key = updated;
         }
     }
 
