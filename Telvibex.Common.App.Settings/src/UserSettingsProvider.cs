@@ -83,8 +83,7 @@ namespace Telvibex.Common.App.Settings
                     return null;
                 }
 
-                var appUserSettings = JsonConvert.DeserializeObject<AppUserSettings>(decryptContent, jsonSerializerSettings);
-                return appUserSettings;
+                return JsonConvert.DeserializeObject<AppUserSettings>(decryptContent, jsonSerializerSettings);
             }
             catch (Exception ex)
             {
@@ -393,9 +392,7 @@ namespace Telvibex.Common.App.Settings
                 var encryptedContent = System.IO.File.ReadAllText(filePath);
                 var content = StringEncryptor.Instance.DecryptStringFromString_Aes(encryptedContent);
 
-                var result = JsonConvert.DeserializeObject<List<UserSetting>>(content, jsonSerializerSettings);
-
-                return result;
+                return JsonConvert.DeserializeObject<List<UserSetting>>(content, jsonSerializerSettings);
             }
             catch (Exception exp)
             {
