@@ -36,7 +36,7 @@ namespace TaldeVan.Shared.Domain
                 var count = formStoff.ZusatzStoffAnteile.Count();
                 // With more than one additive the parts are bracketed, e.g. "(GF30+MD10)"; a
                 // single additive stays bare, e.g. "GF30".
-                var klammer = count > 1 ? "(" : string.Empty;
+                var zusatzStoffText = count > 1 ? "(" : string.Empty;
 
                 foreach (ZusatzStoffAnteile zusatzStoffAnteil in formStoff.ZusatzStoffAnteile)
                 {
@@ -45,16 +45,16 @@ namespace TaldeVan.Shared.Domain
                     var prozent = zusatzStoffAnteil.ProzentBis != null
                         ? FormattableString.Invariant($"{zusatzStoffAnteil.ProzentVon}/{zusatzStoffAnteil.ProzentBis.Value}")
                         : $"{zusatzStoffAnteil.ProzentVon.ToString(CultureInfo.InvariantCulture)}";
-                    klammer = $"{klammer}{zusatzStoffAnteil.ZusatzStoffe.Kuerzel}{prozent}+";
+                    zusatzStoffText = $"{zusatzStoffText}{zusatzStoffAnteil.ZusatzStoffe.Kuerzel}{prozent}+";
                 }
 
-                klammer = klammer.TrimEnd('+');
+                zusatzStoffText = zusatzStoffText.TrimEnd('+');
                 if (count > 1)
                 {
-                    klammer += ")";
+                    zusatzStoffText += ")";
                 }
 
-                return klammer;
+                return zusatzStoffText;
             }
             catch (Exception)
             {
