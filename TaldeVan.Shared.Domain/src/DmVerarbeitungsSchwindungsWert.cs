@@ -70,9 +70,7 @@ namespace TaldeVan.Shared.Domain
 
             
             // Grouping removes duplicate names while keeping the order of first appearance.
-            fertigungsverfahren = fertigungsverfahren.GroupBy(m => m).ToList().Select(x => x.Key).ToList();
-
-            return fertigungsverfahren;
+            return fertigungsverfahren.GroupBy(m => m).ToList().Select(x => x.Key).ToList();
         }
 
         #endregion
