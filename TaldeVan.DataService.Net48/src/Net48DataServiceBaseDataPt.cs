@@ -136,9 +136,9 @@ namespace TaldeVan.DataService.Net48
                 {
                     foreach (var g in groupBy)
                     {
-                        var gg = g.First();
+                        var tg = g.First();
 
-                        db.ToleranzGruppen.Add(gg);
+                        db.ToleranzGruppen.Add(tg);
                         db.SaveChanges();
                     }
                 }
@@ -269,8 +269,7 @@ namespace TaldeVan.DataService.Net48
             {
                 // SingleOrDefault returns null when no entry matches and throws when the
                 // section/key pair occurs more than once.
-                var query = db.SystemConfigurations.SingleOrDefault(m => m.Section == section && m.Key == key);
-                return query;
+                return db.SystemConfigurations.SingleOrDefault(m => m.Section == section && m.Key == key);
                     
             }
         }
