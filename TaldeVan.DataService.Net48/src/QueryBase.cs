@@ -33,7 +33,7 @@ namespace TaldeVan.DataService.Net48
         /// Only enumerates the tracked entries and does nothing with them; errors are swallowed so
         /// that loading never reports them.
         /// </summary>
-        public static void DisplayTrackedEntities(DbChangeTracker changeTracker)
+        public static void EnumerateTrackedEntities(DbChangeTracker changeTracker)
         {
             try
             {
