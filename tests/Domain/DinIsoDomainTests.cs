@@ -41,7 +41,7 @@ namespace TaldeVan.Tests.Domain
             ToleranzGruppen = new ToleranzGruppen { Designation = gruppe },
             Maszbereiche = new Maszbereiche { Designation = bereich },
             MaszKontext = (int)kontext,
-            ToleranceContext = 1,
+            ToleranceContext = (int)ETypeOfToleranzKontext.MasstoleranzBeidseitig,
             Wert = wert
         };
 
